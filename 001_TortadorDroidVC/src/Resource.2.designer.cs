@@ -127,9 +127,15 @@ namespace Tortador.DroidVC {
 			
 			public const int Details = 2131427387;
 			
+			public const int Entry_ParkingView = 2131427429;
+			
 			public const int Fuel = 2131427388;
 			
+			public const int GridItem = 2131427430;
+			
 			public const int GridViewLayout = 2131427389;
+			
+			public const int listrow_section = 2131427431;
 			
 			public const int loading = 2131427390;
 			
@@ -181,7 +187,13 @@ namespace Tortador.DroidVC {
 			
 			public const int Pending = 2131427414;
 			
+			public const int PendingActivity = 2131427432;
+			
 			public const int PendingList = 2131427415;
+			
+			public const int pending_details = 2131427433;
+			
+			public const int pending_list = 2131427434;
 			
 			public const int PointsList = 2131427416;
 			
@@ -204,6 +216,10 @@ namespace Tortador.DroidVC {
 			public const int VehicleAdd = 2131427425;
 			
 			public const int VehicleConfirm = 2131427426;
+			
+			public const int vehicle_add = 2131427435;
+			
+			public const int vehicle_confirm = 2131427436;
 			
 			public const int zxingscanneractivitylayout = 2131427427;
 			
@@ -385,9 +401,17 @@ namespace Tortador.DroidVC {
 			
 			public const int information = 2131492952;
 			
+			public const int lbl_makeError = 2131493004;
+			
+			public const int lbl_modelError = 2131493005;
+			
+			public const int lbl_registrationError = 2131493006;
+			
 			public const int library_name = 2131492953;
 			
 			public const int login = 2131492954;
+			
+			public const int login_button = 2131493007;
 			
 			public const int make = 2131492955;
 			
@@ -399,6 +423,12 @@ namespace Tortador.DroidVC {
 			
 			public const int model = 2131492959;
 			
+			public const int msgCloseDialog = 2131493008;
+			
+			public const int msgDeleted = 2131493009;
+			
+			public const int msgMoreOption = 2131493010;
+			
 			public const int mtrl_chip_close_icon_content_description = 2131492960;
 			
 			public const int note = 2131492961;
@@ -408,6 +438,8 @@ namespace Tortador.DroidVC {
 			public const int Other = 2131492872;
 			
 			public const int parkingbay = 2131492963;
+			
+			public const int parking_ask = 2131493011;
 			
 			public const int password = 2131492964;
 			
@@ -427,9 +459,15 @@ namespace Tortador.DroidVC {
 			
 			public const int pleaseselect = 2131492972;
 			
+			public const int pleaseSelect = 2131493012;
+			
 			public const int pleasesign = 2131492973;
 			
+			public const int pleaseTryAgain = 2131493013;
+			
 			public const int pleasewait = 2131492974;
+			
+			public const int PleaseWait = 2131493014;
 			
 			public const int project_id = 2131492975;
 			
@@ -473,6 +511,10 @@ namespace Tortador.DroidVC {
 			
 			public const int selectparkingarea = 2131492992;
 			
+			public const int select_parking_error = 2131493015;
+			
+			public const int select_parking_label = 2131493016;
+			
 			public const int signature_pad_caption_text = 2131492993;
 			
 			public const int signature_pad_clear_label_text = 2131492994;
@@ -485,9 +527,13 @@ namespace Tortador.DroidVC {
 			
 			public const int takeimageq = 2131492998;
 			
+			public const int titleDelete = 2131493017;
+			
 			public const int Upload = 2131492876;
 			
 			public const int username = 2131492999;
+			
+			public const int vehicleAdd_customerError = 2131493018;
 			
 			public const int vehiclecheck = 2131493000;
 			

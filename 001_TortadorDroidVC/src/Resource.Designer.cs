@@ -317,6 +317,9 @@ namespace Tortador.DroidVC {
 			// aapt resource value: 0x7f07006d
 			public const int border_grey = 2131165293;
 			
+			// aapt resource value: 0x7f07011c
+			public const int brokenImage = 2131165468;
+			
 			// aapt resource value: 0x7f07006e
 			public const int ButtonStates = 2131165294;
 			
@@ -346,6 +349,9 @@ namespace Tortador.DroidVC {
 			
 			// aapt resource value: 0x7f070077
 			public const int camera_small_icon = 2131165303;
+			
+			// aapt resource value: 0x7f07011d
+			public const int camera_take_photo = 2131165469;
 			
 			// aapt resource value: 0x7f070078
 			public const int cancel_icon = 2131165304;
@@ -452,6 +458,9 @@ namespace Tortador.DroidVC {
 			// aapt resource value: 0x7f07009a
 			public const int empty_icon_white = 2131165338;
 			
+			// aapt resource value: 0x7f07011e
+			public const int errorsad = 2131165470;
+			
 			// aapt resource value: 0x7f07009b
 			public const int error_icon = 2131165339;
 			
@@ -514,6 +523,12 @@ namespace Tortador.DroidVC {
 			
 			// aapt resource value: 0x7f0700af
 			public const int ic_successstatus = 2131165359;
+			
+			// aapt resource value: 0x7f07011f
+			public const int imgMessage = 2131165471;
+			
+			// aapt resource value: 0x7f070120
+			public const int items_customer = 2131165472;
 			
 			// aapt resource value: 0x7f0700b0
 			public const int labour_icon = 2131165360;
@@ -590,6 +605,9 @@ namespace Tortador.DroidVC {
 			// aapt resource value: 0x7f0700c8
 			public const int menu_icon = 2131165384;
 			
+			// aapt resource value: 0x7f070121
+			public const int montageImage = 2131165473;
+			
 			// aapt resource value: 0x7f0700c9
 			public const int movements_icon = 2131165385;
 			
@@ -659,6 +677,9 @@ namespace Tortador.DroidVC {
 			// aapt resource value: 0x7f0700df
 			public const int photo_circle_icon = 2131165407;
 			
+			// aapt resource value: 0x7f070122
+			public const int picker_item = 2131165474;
+			
 			// aapt resource value: 0x7f0700e0
 			public const int plate_overlay = 2131165408;
 			
@@ -674,11 +695,17 @@ namespace Tortador.DroidVC {
 			// aapt resource value: 0x7f0700e4
 			public const int plus_icon_square = 2131165412;
 			
+			// aapt resource value: 0x7f070123
+			public const int polomImage = 2131165475;
+			
 			// aapt resource value: 0x7f0700e5
 			public const int preloader = 2131165413;
 			
 			// aapt resource value: 0x7f0700e6
 			public const int preloader_wheel = 2131165414;
+			
+			// aapt resource value: 0x7f070124
+			public const int problem = 2131165476;
 			
 			// aapt resource value: 0x7f0700e8
 			public const int question_icon = 2131165416;
@@ -776,6 +803,9 @@ namespace Tortador.DroidVC {
 			// aapt resource value: 0x7f070106
 			public const int stop_icon = 2131165446;
 			
+			// aapt resource value: 0x7f070125
+			public const int successicon = 2131165477;
+			
 			// aapt resource value: 0x7f070107
 			public const int tasks_icon = 2131165447;
 			
@@ -784,6 +814,12 @@ namespace Tortador.DroidVC {
 			
 			// aapt resource value: 0x7f070109
 			public const int tasks_icon3 = 2131165449;
+			
+			// aapt resource value: 0x7f070126
+			public const int textlayout = 2131165478;
+			
+			// aapt resource value: 0x7f070127
+			public const int tick = 2131165479;
 			
 			// aapt resource value: 0x7f07010a
 			public const int tick_icon_white = 2131165450;
@@ -817,6 +853,9 @@ namespace Tortador.DroidVC {
 			
 			// aapt resource value: 0x7f070114
 			public const int view_small_icon = 2131165460;
+			
+			// aapt resource value: 0x7f070128
+			public const int warning = 2131165480;
 			
 			// aapt resource value: 0x7f070115
 			public const int worksheet_icon = 2131165461;
@@ -927,6 +966,9 @@ namespace Tortador.DroidVC {
 			// aapt resource value: 0x7f080022
 			public const int always = 2131230754;
 			
+			// aapt resource value: 0x7f080133
+			public const int appVersion = 2131231027;
+			
 			// aapt resource value: 0x7f080023
 			public const int async = 2131230755;
 			
@@ -978,6 +1020,12 @@ namespace Tortador.DroidVC {
 			// aapt resource value: 0x7f080033
 			public const int btnCancel = 2131230771;
 			
+			// aapt resource value: 0x7f080134
+			public const int btnClose = 2131231028;
+			
+			// aapt resource value: 0x7f080135
+			public const int btnCloseImageDelete = 2131231029;
+			
 			// aapt resource value: 0x7f080034
 			public const int btnComplete = 2131230772;
 			
@@ -1014,6 +1062,9 @@ namespace Tortador.DroidVC {
 			// aapt resource value: 0x7f08003f
 			public const int btnManualReg = 2131230783;
 			
+			// aapt resource value: 0x7f080136
+			public const int btnMessageImageItem = 2131231030;
+			
 			// aapt resource value: 0x7f080040
 			public const int btnPending = 2131230784;
 			
@@ -1049,6 +1100,9 @@ namespace Tortador.DroidVC {
 			
 			// aapt resource value: 0x7f08004b
 			public const int caption = 2131230795;
+			
+			// aapt resource value: 0x7f080137
+			public const int carreg = 2131231031;
 			
 			// aapt resource value: 0x7f08004c
 			public const int cbFuel = 2131230796;
@@ -1104,8 +1158,14 @@ namespace Tortador.DroidVC {
 			// aapt resource value: 0x7f08005b
 			public const int custom = 2131230811;
 			
+			// aapt resource value: 0x7f080138
+			public const int customer = 2131231032;
+			
 			// aapt resource value: 0x7f08005c
 			public const int customPanel = 2131230812;
+			
+			// aapt resource value: 0x7f080139
+			public const int datetime = 2131231033;
 			
 			// aapt resource value: 0x7f08005d
 			public const int decor_content_parent = 2131230813;
@@ -1212,6 +1272,18 @@ namespace Tortador.DroidVC {
 			// aapt resource value: 0x7f08007e
 			public const int imageView1 = 2131230846;
 			
+			// aapt resource value: 0x7f08013a
+			public const int imageView6 = 2131231034;
+			
+			// aapt resource value: 0x7f08013b
+			public const int imageView7 = 2131231035;
+			
+			// aapt resource value: 0x7f08013c
+			public const int imgBtnBack = 2131231036;
+			
+			// aapt resource value: 0x7f08013d
+			public const int imgBtnConfirm = 2131231037;
+			
 			// aapt resource value: 0x7f08007f
 			public const int imgLogo = 2131230847;
 			
@@ -1226,6 +1298,9 @@ namespace Tortador.DroidVC {
 			
 			// aapt resource value: 0x7f080083
 			public const int item_touch_helper_previous_elevation = 2131230851;
+			
+			// aapt resource value: 0x7f08013e
+			public const int ivIcon = 2131231038;
 			
 			// aapt resource value: 0x7f080084
 			public const int labeled = 2131230852;
@@ -1250,6 +1325,9 @@ namespace Tortador.DroidVC {
 			
 			// aapt resource value: 0x7f08008b
 			public const int listMode = 2131230859;
+			
+			// aapt resource value: 0x7f08013f
+			public const int listPending = 2131231039;
 			
 			// aapt resource value: 0x7f08008c
 			public const int list_item = 2131230860;
@@ -1287,6 +1365,9 @@ namespace Tortador.DroidVC {
 			// aapt resource value: 0x7f080097
 			public const int lvList = 2131230871;
 			
+			// aapt resource value: 0x7f080140
+			public const int lvLists = 2131231040;
+			
 			// aapt resource value: 0x7f080098
 			public const int lvPendingView = 2131230872;
 			
@@ -1316,6 +1397,9 @@ namespace Tortador.DroidVC {
 			
 			// aapt resource value: 0x7f08009f
 			public const int mini = 2131230879;
+			
+			// aapt resource value: 0x7f080141
+			public const int model = 2131231041;
 			
 			// aapt resource value: 0x7f0800a0
 			public const int mtrl_child_content_container = 2131230880;
@@ -1373,6 +1457,9 @@ namespace Tortador.DroidVC {
 			
 			// aapt resource value: 0x7f0800b2
 			public const int radio = 2131230898;
+			
+			// aapt resource value: 0x7f080142
+			public const int rectanglePhotoDelete = 2131231042;
 			
 			// aapt resource value: 0x7f0800b3
 			public const int relativeLayout1 = 2131230899;
@@ -1503,6 +1590,9 @@ namespace Tortador.DroidVC {
 			// aapt resource value: 0x7f0800db
 			public const int spCodes = 2131230939;
 			
+			// aapt resource value: 0x7f080143
+			public const int spCustomerId = 2131231043;
+			
 			// aapt resource value: 0x7f0800dc
 			public const int spCustomers = 2131230940;
 			
@@ -1514,6 +1604,9 @@ namespace Tortador.DroidVC {
 			
 			// aapt resource value: 0x7f0800e0
 			public const int split_action_bar = 2131230944;
+			
+			// aapt resource value: 0x7f080144
+			public const int spParkingBays = 2131231044;
 			
 			// aapt resource value: 0x7f0800e1
 			public const int src_atop = 2131230945;
@@ -1641,11 +1734,17 @@ namespace Tortador.DroidVC {
 			// aapt resource value: 0x7f080108
 			public const int transition_transform = 2131230984;
 			
+			// aapt resource value: 0x7f080145
+			public const int tvCode = 2131231045;
+			
 			// aapt resource value: 0x7f080109
 			public const int txtAdBlue = 2131230985;
 			
 			// aapt resource value: 0x7f08010a
 			public const int txtCarReg = 2131230986;
+			
+			// aapt resource value: 0x7f080146
+			public const int txtCarReg1 = 2131231046;
 			
 			// aapt resource value: 0x7f08010b
 			public const int txtCarRegBottom = 2131230987;
@@ -1719,6 +1818,9 @@ namespace Tortador.DroidVC {
 			// aapt resource value: 0x7f080121
 			public const int txtState = 2131231009;
 			
+			// aapt resource value: 0x7f080147
+			public const int txtTitlePhotoDelete = 2131231047;
+			
 			// aapt resource value: 0x7f080122
 			public const int txtTopLabel = 2131231010;
 			
@@ -1748,6 +1850,9 @@ namespace Tortador.DroidVC {
 			
 			// aapt resource value: 0x7f08012c
 			public const int up = 2131231020;
+			
+			// aapt resource value: 0x7f080148
+			public const int uploadSignatureLayout = 2131231048;
 			
 			// aapt resource value: 0x7f08012d
 			public const int useLogo = 2131231021;

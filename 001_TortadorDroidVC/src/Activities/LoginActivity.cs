@@ -12,7 +12,7 @@ using static Tortador.DroidVC.Helpers.ModelHelper;
 
 namespace Tortador.DroidVC.Activities
 {
-    [Activity(Label = "Tortador VC", MainLauncher = false, Theme = "@style/Theme.AppTheme", ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
+    [Activity(Label = "Tortador VC", MainLauncher = true, Theme = "@style/Theme.AppTheme", ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
     public class LoginActivity : Helpers.CustomActivity
     {
         Button btnLogin;

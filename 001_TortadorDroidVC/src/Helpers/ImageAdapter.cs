@@ -9,7 +9,7 @@ using Android.Runtime;
 using Android.Support.V4.View;
 using Android.Views;
 using Android.Widget;
-using ModelHelper;
+using static Tortador.DroidVC.Helpers.ModelHelper;
 
 namespace Tortador.DroidVC.Helpers
 {

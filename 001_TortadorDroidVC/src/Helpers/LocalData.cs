@@ -4,9 +4,9 @@ using System.Security.Cryptography;
 using System.Text;
 using Android.Content;
 using Android.Content.PM;
-using ModelHelper;
+using static Tortador.DroidVC.Helpers.ModelHelper;
 using Newtonsoft.Json;
-using WebApiHelper;
+using static Tortador.DroidVC.Helpers.WebApiHelper;
 
 namespace Tortador.DroidVC.Helpers
 {

@@ -3,12 +3,12 @@ using Android.App;
 using Android.Content;
 using Android.Views;
 using Android.Widget;
-using ModelHelper;
+using static Tortador.DroidVC.Helpers.ModelHelper;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using static Android.Widget.AdapterView;
-using static WebApiHelper;
+using static Tortador.DroidVC.Helpers.WebApiHelper;
 
 namespace Tortador.DroidVC.Helpers
 {

@@ -1,4 +1,4 @@
-using ModelHelper;
+using static Tortador.DroidVC.Helpers.ModelHelper;
 using Newtonsoft.Json;
 using System;
 using System.Net.Http;
@@ -8,7 +8,7 @@ using Android.App;
 using Android.Content;
 using Android.Widget;
 using Android.App.Job;
-using Tortador.DroidVc.Helpers;
+using Tortador.DroidVC.Helpers;
 using System.Collections.Generic;
 using System.Linq;
 

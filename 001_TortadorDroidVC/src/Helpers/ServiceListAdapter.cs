@@ -1,7 +1,7 @@
 using Android.Content;
 using Android.Views;
 using Android.Widget;
-using ModelHelper;
+using static Tortador.DroidVC.Helpers.ModelHelper;
 using System.Collections.Generic;
 using Android.App;
 using Tortador.DroidVC.Activities;

@@ -1,7 +1,7 @@
 using Acr.UserDialogs;
 using Android.OS;
 using Microsoft.WindowsAzure.Storage.Blob;
-using ModelHelper;
+using static Tortador.DroidVC.Helpers.ModelHelper;
 using Newtonsoft.Json;
 using RestSharp;
 using System;

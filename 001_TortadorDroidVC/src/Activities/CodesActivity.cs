@@ -1,0 +1,10 @@
+using Android.App;
+using Tortador.DroidVC.Helpers;
+
+namespace Tortador.DroidVC.Activities
+{
+    [Activity(Label = "CodesActivity", Theme = "@style/Theme.AppTheme", MainLauncher = false, ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
+    public class CodesActivity : CustomActivity
+    {
+    }
+}
