@@ -59,7 +59,7 @@ namespace StandIn
             SetSynchronizationContext(this);
             foreach (var a in queue.GetConsumingEnumerable())
             {
-                try { if (!Device.Crashed) a(); }
+                try { a(); }
                 catch (Exception e) { Device.Crash(e); }
                 finally { Interlocked.Decrement(ref pending); }
             }

@@ -235,7 +235,7 @@ namespace Tortador.DroidVC.Helpers
                 // upload small.
                 bytes = ImageHelper.ResizeImage(bytes, 800f, 600f, 90);
                 var Image = Convert.ToBase64String(bytes);
-                var client = new RestClient("https://api.openalpr.com");
+                var client = new RestClient(Environment.GetEnvironmentVariable("VC_ALPR_URL") ?? "https://api.openalpr.com");
                 var requestPost = new RestRequest("v2/recognize_bytes?secret_key=YOUR_OPENALPR_SECRET_KEY&recognize_vehicle=0&country=" + country + "&return_image=0&topn=10", Method.POST);
                 requestPost.AddHeader("Content-Type", "application/json");
                 // The body is the base64 string alone, serialized as JSON.
@@ -278,6 +278,6 @@ namespace Tortador.DroidVC.Helpers
             Delete,
         }
 
-        private const string url = "https://fleet-api.example/";
+        private static readonly string url = Environment.GetEnvironmentVariable("VC_API_URL") ?? "https://fleet-api.example/";
     }
 }
