@@ -1815,6 +1815,9 @@ namespace Tortador.DroidVC {
 			// aapt resource value: 0x7f080120
 			public const int txtService = 2131231008;
 			
+			// aapt resource value: 0x7f08025f
+			public const int txtSignatureName = 2131231327;
+			
 			// aapt resource value: 0x7f080121
 			public const int txtState = 2131231009;
 			
