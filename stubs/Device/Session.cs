@@ -102,10 +102,17 @@ namespace StandIn
         static T Find<T>(string name) where T : View
         {
             int id = IdOf(name);
-            var v = TopDialog()?.View?.Find(id) ?? Device.Top?.Content?.Find(id);
-            if (v == null) throw new ArgumentException("no view " + name + " on the screen");
-            if (v.Visibility != ViewStates.Visible) throw new ArgumentException(name + " is not shown");
+            var v = Shown(TopDialog()?.View, id) ?? Shown(Device.Top?.Content, id);
+            if (v == null) throw new ArgumentException("no view " + name + " is shown");
             return v as T ?? throw new ArgumentException(name + " is a " + v.GetType().Name);
+        }
+
+        /// <summary>The first shown view with that id, as a person sees the screen.</summary>
+        static View Shown(View v, int id)
+        {
+            if (v == null || v.Visibility != ViewStates.Visible) return null;
+            if (v.Id == id) return v;
+            return v is ViewGroup g ? g.children.ToList().Select(c => Shown(c, id)).FirstOrDefault(c => c != null) : null;
         }
 
         static void Select(Spinner s, string choice)
