@@ -1806,6 +1806,9 @@ namespace Tortador.DroidVC {
 			// aapt resource value: 0x7f08011d
 			public const int txtPetrol = 2131231005;
 			
+			// aapt resource value: 0x7f0802c3
+			public const int txtPhotos = 2131231427;
+			
 			// aapt resource value: 0x7f08011e
 			public const int txtPosition = 2131231006;
 			

@@ -1,4 +1,5 @@
 using Android.Content;
+using Android.Widget;
 
 namespace Tortador.DroidVC.Helpers
 {
@@ -6,6 +7,7 @@ namespace Tortador.DroidVC.Helpers
     {
         public override void OnReceive(Context context, Intent intent)
         {
+            Toast.MakeText(context, intent.GetStringExtra("data"), ToastLength.Long).Show();
         }
     }
 }
