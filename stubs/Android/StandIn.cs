@@ -120,6 +120,8 @@ namespace StandIn
         public static void Boot(string appDir)
         {
             AppDir = appDir;
+            // SpecialFolder.Personal and MyDocuments are HOME/Documents, which must exist to be given.
+            Directory.CreateDirectory(Path.Combine(System.Environment.GetEnvironmentVariable("HOME") ?? ".", "Documents"));
             Ui = new UiThread();
             TrackHttp();
             var assemblies = Directory.GetFiles(appDir, "*.dll").Select(f => { try { return Assembly.LoadFrom(f); } catch { return null; } }).Where(a => a != null).ToList();

@@ -218,7 +218,7 @@ namespace StandIn
                     sb.Append(pad + "  [" + i + "] " + string.Join(" | ", Leaves(rows[i]).Select(Describe)) + "\n");
                 return;
             }
-            if (v is ViewGroup g && !(v is Xamarin.Controls.SignaturePadView))
+            if (v is ViewGroup g && !(v is Xamarin.Controls.SignaturePadView) && !(v is Spinner))
             {
                 if (v.Id != 0) sb.Append(pad + Describe(v) + "\n");
                 foreach (var c in g.children.ToList()) Write(sb, c, v.Id != 0 ? depth + 1 : depth);

@@ -35,6 +35,8 @@ public class Seed
     public List<VcService> Services { get; set; } = new();
     public List<VcCode> Codes { get; set; } = new();
     public List<VcFleet> Fleet { get; set; } = new();
+    /// <summary>Signs the bearer tokens, so a token stays good across restarts until it expires.</summary>
+    public string TokenKey { get; set; }
 }
 
 public class Store
@@ -51,7 +53,6 @@ public class Store
     public Seed D { get; }
     public List<VcEntries> Entries { get; } = new();
     readonly object gate = new();
-    readonly Dictionary<string, (UserRec User, DateTime Expires)> tokens = new();
     readonly Dictionary<Type, int> ids = new();
 
     Store(Seed d) => D = d;
@@ -84,9 +85,8 @@ public class Store
         var u = D.Users.FirstOrDefault(x => string.Equals(x.Username, username, StringComparison.OrdinalIgnoreCase));
         if (u == null || string.IsNullOrEmpty(password) || u.Password != password)
             return Results.BadRequest(new { error = "invalid_grant", error_description = "The user name or password is incorrect." });
-        var token = Convert.ToHexString(RandomNumberGenerator.GetBytes(32)).ToLowerInvariant();
         var expires = DateTime.UtcNow.AddDays(1);
-        tokens[token] = (u, expires);
+        var token = Sign(u.UserId + "." + expires.Ticks);
         var c = D.Customers.FirstOrDefault(x => x.CustomerId == u.CustomerId);
         var ud = new UserDataResponse { User = u.Name, UserId = u.UserId, Customer = c?.Name, Role = u.Role, UserSettings = u.UserSettings, CustomerSettings = c?.CustomerSettings };
         return J(new { access_token = token, token_type = "bearer", expires_in = 86400, tokenExpires = expires.ToString("o"), userdata = JsonSerializer.Serialize(ud, Json) });
@@ -96,8 +96,13 @@ public class Store
     public UserRec Auth(string header)
     {
         if (header == null || !header.StartsWith("Bearer ", StringComparison.OrdinalIgnoreCase)) return null;
-        lock (gate) return tokens.TryGetValue(header[7..].Trim(), out var t) && t.Expires > DateTime.UtcNow ? t.User : null;
+        var parts = header[7..].Trim().Split('.');
+        if (parts.Length != 3 || Sign(parts[0] + "." + parts[1]) != string.Join(".", parts) || !long.TryParse(parts[1], out var ticks) || ticks <= DateTime.UtcNow.Ticks) return null;
+        return D.Users.FirstOrDefault(x => x.UserId.ToString() == parts[0]);
     }
+
+    /// <summary>"userId.expiryTicks.signature", the signature an HMAC of the rest with the seed's key.</summary>
+    string Sign(string body) => body + "." + Convert.ToHexString(HMACSHA256.HashData(System.Text.Encoding.UTF8.GetBytes(D.TokenKey), System.Text.Encoding.UTF8.GetBytes(body))).ToLowerInvariant();
 
     /// <summary>Ids of the VcCustomers that belong to the user's customer.</summary>
     public HashSet<int> Mine(UserRec u) => D.VcCustomers.Where(c => c.CustomerId == u.CustomerId).Select(c => c.VcCustomerId).ToHashSet();
