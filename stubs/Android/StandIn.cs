@@ -4,7 +4,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using Stopwatch = System.Diagnostics.Stopwatch;
-using DiagnosticListener = System.Diagnostics.DiagnosticListener;
+using System.Diagnostics.Metrics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -15,6 +15,7 @@ using Android.Content;
 using Android.Views;
 
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Device")]
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Tortador.Tests")]
 
 namespace StandIn
 {
@@ -39,8 +40,10 @@ namespace StandIn
 
         public void Enqueue(Action a)
         {
+            // Work posted after the device is switched off is dropped.
+            if (queue.IsAddingCompleted) return;
             Interlocked.Increment(ref pending);
-            queue.Add(a);
+            try { queue.Add(a); } catch (InvalidOperationException) { Interlocked.Decrement(ref pending); }
         }
 
         /// <summary>Runs the action on the UI thread and waits for it.</summary>
@@ -90,8 +93,17 @@ namespace StandIn
         public static (Activity Activity, int RequestCode, string Output)? CameraRequest;
         public static volatile bool Crashed;
         public static int Busy;
+        static int hostWorking;
+
+        /// <summary>Pool threads at work besides the caller's: tasks still running.</summary>
+        static int PoolThreadsAtWork()
+        {
+            ThreadPool.GetMaxThreads(out int max, out _);
+            ThreadPool.GetAvailableThreads(out int free, out _);
+            return max - free - (Thread.CurrentThread.IsThreadPoolThread ? 1 : 0);
+        }
         static int http;
-        static IDisposable httpSubscription;
+        static MeterListener httpMeter;
 
         public static string DataDir => System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
 
@@ -120,6 +132,8 @@ namespace StandIn
         public static void Boot(string appDir)
         {
             AppDir = appDir;
+            // What the host program itself keeps busy on the pool (a test runner does) is not the app's work.
+            hostWorking = PoolThreadsAtWork();
             // SpecialFolder.Personal and MyDocuments are HOME/Documents, which must exist to be given.
             Directory.CreateDirectory(Path.Combine(System.Environment.GetEnvironmentVariable("HOME") ?? ".", "Documents"));
             Ui = new UiThread();
@@ -152,7 +166,6 @@ namespace StandIn
         public static void Shutdown()
         {
             Ui?.Stop();
-            httpSubscription?.Dispose();
             lock (Stack) Stack.Clear();
             lock (Dialogs) Dialogs.Clear();
             lock (Events) Events.Clear();
@@ -161,45 +174,36 @@ namespace StandIn
             Loading = null; NetworkOn = true; DenyCamera = CameraGranted = false; CameraRequest = null; Crashed = false;
         }
 
-        /// <summary>Waits until the UI thread, HTTP calls, jobs and the thread pool have settled.</summary>
+        /// <summary>Waits until the UI thread, HTTP calls, jobs and the app's pool work have settled.</summary>
         public static bool WaitIdle(int timeoutMs)
         {
             var sw = Stopwatch.StartNew();
-            long last = -1;
             int stable = 0;
             while (sw.ElapsedMilliseconds < timeoutMs)
             {
                 Android.App.Job.JobScheduler.RunReady();
-                bool quiet = Ui.Idle && Volatile.Read(ref http) == 0 && Volatile.Read(ref Busy) == 0 && Android.App.Job.JobScheduler.Running == 0;
-                long done = ThreadPool.CompletedWorkItemCount;
-                if (quiet && done == last) { if (++stable >= 4) return true; }
-                else stable = 0;
-                last = done;
+                bool quiet = Ui.Idle && PoolThreadsAtWork() <= hostWorking && ThreadPool.PendingWorkItemCount == 0 && Volatile.Read(ref http) == 0
+                    && Volatile.Read(ref Busy) == 0 && Android.App.Job.JobScheduler.Running == 0;
+                stable = quiet ? stable + 1 : 0;
+                if (stable >= 4) return true;
                 Thread.Sleep(40);
             }
             return false;
         }
 
+        /// <summary>Counts the HTTP requests in flight, through the runtime's own HTTP client metrics.</summary>
         static void TrackHttp()
         {
-            httpSubscription = DiagnosticListener.AllListeners.Subscribe(new Observer<DiagnosticListener>(l =>
+            if (httpMeter != null) return;
+            httpMeter = new MeterListener
             {
-                if (l.Name == "HttpHandlerDiagnosticListener")
-                    l.Subscribe(new Observer<KeyValuePair<string, object>>(kv =>
-                    {
-                        if (kv.Key.EndsWith("HttpRequestOut.Start")) Interlocked.Increment(ref http);
-                        else if (kv.Key.EndsWith("HttpRequestOut.Stop")) Interlocked.Decrement(ref http);
-                    }), (name, a, b) => true);
-            }));
-        }
-
-        class Observer<T> : IObserver<T>
-        {
-            readonly Action<T> next;
-            public Observer(Action<T> next) { this.next = next; }
-            public void OnCompleted() { }
-            public void OnError(Exception error) { }
-            public void OnNext(T value) => next(value);
+                InstrumentPublished = (instrument, listener) =>
+                {
+                    if (instrument.Meter.Name == "System.Net.Http" && instrument.Name == "http.client.active_requests") listener.EnableMeasurementEvents(instrument);
+                }
+            };
+            httpMeter.SetMeasurementEventCallback<long>((instrument, value, tags, state) => Interlocked.Add(ref http, (int)value));
+            httpMeter.Start();
         }
     }
 

@@ -119,6 +119,13 @@ namespace Tortador.Tests
             return File.Exists(file) ? (string)JObject.Parse(File.ReadAllText(file))[name] : null;
         }
 
+        /// <summary>Every row of one of the app's local SQLite tables.</summary>
+        public System.Collections.Generic.List<T> Rows<T>() where T : new()
+        {
+            using var db = new SQLite.SQLiteConnection(Path.Combine(Documents, "Tortadorvc.db"));
+            return db.Table<T>().ToList();
+        }
+
         /// <summary>Asks the API stand-in directly with the phone's token (what the server now holds).</summary>
         public JToken Api(string relative, HttpMethod method = null)
         {
