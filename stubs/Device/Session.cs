@@ -101,8 +101,10 @@ namespace StandIn
         /// <summary>A view by id name, in the top dialog first, then on the current screen.</summary>
         static T Find<T>(string name) where T : View
         {
-            int id = IdOf(name);
-            var v = Shown(TopDialog()?.View, id) ?? Shown(Device.Top?.Content, id);
+            // A view made in code without an id, in the top dialog, goes by its type name (e.g. EditText).
+            int id = Res.Id("Id", name);
+            var v = id == 0 ? Leaves(TopDialog()?.View).FirstOrDefault(c => c.Id == 0 && c.GetType().Name == name) : Shown(TopDialog()?.View, id) ?? Shown(Device.Top?.Content, id);
+            if (v == null && id == 0) IdOf(name);
             if (v == null) throw new ArgumentException("no view " + name + " is shown");
             return v as T ?? throw new ArgumentException(name + " is a " + v.GetType().Name);
         }
@@ -229,7 +231,7 @@ namespace StandIn
 
         static IEnumerable<View> Leaves(View v)
         {
-            if (v.Visibility != ViewStates.Visible) yield break;
+            if (v == null || v.Visibility != ViewStates.Visible) yield break;
             if (v is ViewGroup g && !(v is Xamarin.Controls.SignaturePadView) && !(v is AdapterView))
                 foreach (var c in g.children.ToList()) foreach (var l in Leaves(c)) yield return l;
             else yield return v;

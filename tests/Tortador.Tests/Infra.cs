@@ -32,10 +32,11 @@ namespace Tortador.Tests
 
         public static string Run(string command)
         {
-            var p = Process.Start(new ProcessStartInfo("bash", Path.Combine(Root, "stubs", "services") + " " + command) { RedirectStandardOutput = true });
+            var p = Process.Start(new ProcessStartInfo("bash", Path.Combine(Root, "stubs", "services") + " " + command) { RedirectStandardOutput = true, RedirectStandardError = true });
+            var errors = p.StandardError.ReadToEndAsync();
             var output = p.StandardOutput.ReadToEnd();
             p.WaitForExit();
-            Assert.True(p.ExitCode == 0, "stubs/services " + command + " failed");
+            Assert.True(p.ExitCode == 0, "stubs/services " + command + " failed: " + errors.Result);
             return output;
         }
 
