@@ -36,7 +36,14 @@ namespace StandIn
                     case "type": Ui(() => Find<TextView>(parts[1]).Text = Rest(2)); break;
                     case "click": Ui(() => { if (!Find<View>(parts[1]).PerformClick()) error = parts[1] + " has no click handler"; }); break;
                     case "select": Ui(() => Select(Find<Spinner>(parts[1]), Rest(2))); break;
-                    case "row": Ui(() => Find<AdapterView>(parts[1]).TapRow(int.Parse(parts[2]))); break;
+                    case "row":
+                        Ui(() =>
+                        {
+                            var list = Find<ViewGroup>(parts[1]);
+                            if (list is AdapterView a) a.TapRow(int.Parse(parts[2]));
+                            else if (!list.children[int.Parse(parts[2])].PerformClick()) error = "that page takes no tap";
+                        });
+                        break;
                     case "rowclick":
                         Ui(() =>
                         {

@@ -27,7 +27,8 @@ namespace Tortador.Tests
             Environment.SetEnvironmentVariable("VC_SERVICES_DIR", state);
             foreach (Match m in Regex.Matches(Run("env"), @"export (\w+)=(.*)"))
                 Environment.SetEnvironmentVariable(m.Groups[1].Value, m.Groups[2].Value.Trim('\''));
-            Run("start");
+            try { Run("start"); }
+            catch { Run("stop"); throw; }
         }
 
         public static string Run(string command)
@@ -142,7 +143,7 @@ namespace Tortador.Tests
     public static class Pictures
     {
         /// <summary>A JPEG of black text on white, as a camera would hand over.</summary>
-        public static string Make(string text, int width = 640, int height = 200)
+        public static string Make(string text, int width = 900, int height = 200)
         {
             var file = Path.Combine(Path.GetTempPath(), "vc-" + Guid.NewGuid().ToString("N") + ".jpg");
             using var bitmap = new SKBitmap(width, height);
