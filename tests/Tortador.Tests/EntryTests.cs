@@ -191,7 +191,8 @@ namespace Tortador.Tests
             Assert.StartsWith("[PendingActivity]", phone.Do("photo " + Pictures.Make("BAY")));
             var row = phone.Rows<DatabaseService.ParkingTable>().Single();
             Assert.StartsWith(Path.Combine(phone.Documents, "CameraPics"), row.ImageUrl);
-            Assert.True(File.Exists(row.ImageUrl));
+            // The camera's 900x200 picture is scaled to fit the user's 800x600.
+            Assert.Equal((800, 178), (SkiaSharp.SKBitmap.DecodeBounds(row.ImageUrl).Width, SkiaSharp.SKBitmap.DecodeBounds(row.ImageUrl).Height));
         }
     }
 }

@@ -226,6 +226,14 @@ namespace Tortador.Tests
         }
 
         [Fact]
+        public void A_refused_camera_permission_gives_a_toast()
+        {
+            SignIn();
+            phone.Do("deny camera");
+            Assert.Contains("toast: Permissions not granted to access camera or storage", phone.Do("click btnPlateRecognition"));
+        }
+
+        [Fact]
         public void The_plate_button_is_only_shown_to_users_who_read_plates()
         {
             SignIn("bob", "bob123");

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Threading.Tasks;
 using Acr.UserDialogs;
 using Android.App;
 using Android.Content;
@@ -69,55 +68,6 @@ namespace Tortador.DroidVC.Activities
         {
             base.OnActivityResult(requestCode, resultCode, data);
             _manager?.OnActivityResult(requestCode, resultCode, data);
-        }
-    }
-
-    public static class PhotoHelpers
-    {
-        /// <summary>
-        /// Takes a photo sized by the user's camera settings; returns its path, or null after a
-        /// toast when the capture fails or is cancelled.
-        /// </summary>
-        public static async Task<string> TakePhoto(this Activity activity, CustomCameraManager manager)
-        {
-            var set = LocalData.GetUserData();
-            string message;
-            try
-            {
-                var result = await manager.GetPhoto(new CameraRequest
-                {
-                    Orientation = SurfaceOrientation.Auto,
-                    UseFrontCamera = false,
-                    CompressionQuality = set.UserSettings.CameraQuality,
-                    ShootButtonResource = Resource.Drawable.camera_take_photo,
-                    LayoutMode = LayoutMode.NoBlank,
-                    ReqWidth = set.UserSettings.CameraWidth,
-                    ReqHeight = set.UserSettings.CameraHeight
-                }, null);
-                return result.FilePath;
-            }
-            catch (CameraNotAvailableException)
-            {
-                message = "Camera is not available";
-            }
-            catch (PermissionNotGrantedException)
-            {
-                message = "Permissions not granted to access camera or storage";
-            }
-            catch (CameraCancelledException)
-            {
-                message = "User has cancelled the operation";
-            }
-            catch (CameraException exc)
-            {
-                message = $"{exc.ErrorType}: {exc.Message}";
-            }
-            catch (Exception exc)
-            {
-                message = "Something VERY wrong happened: " + exc.Message;
-            }
-            Toast.MakeText(activity, message, ToastLength.Long).Show();
-            return null;
         }
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using System.Threading.Tasks;
 using Acr.UserDialogs;
 using Android.App;
 using Android.Content;
@@ -105,16 +104,7 @@ namespace Tortador.DroidVC.Activities
 
             btnPlateRecognition.Click += async (c, e) =>
             {
-                var path = await Capture(new CameraRequest
-                {
-                    Orientation = SurfaceOrientation.Auto,
-                    UseFrontCamera = false,
-                    CompressionQuality = set.UserSettings.CameraQuality,
-                    ShootButtonResource = Resource.Drawable.camera_take_photo,
-                    LayoutMode = LayoutMode.NoBlank,
-                    ReqWidth = set.UserSettings.CameraWidth,
-                    ReqHeight = set.UserSettings.CameraHeight
-                });
+                var path = await this.TakePhoto(_manager);
                 if (string.IsNullOrEmpty(path))
                     return;
                 RunOnUiThread(() => {
@@ -132,44 +122,6 @@ namespace Tortador.DroidVC.Activities
                 }
                 txtNumberPlate.Text = plate.results[0].plate;
             };
-        }
-
-        /// <summary>
-        /// Returns the saved photo's path, or null after showing why there is none.
-        /// </summary>
-        private async Task<string> Capture(CameraRequest request)
-        {
-            try
-            {
-                var result = await _manager.GetPhoto(request, null);
-                return result.FilePath;
-            }
-            catch (CameraNotAvailableException)
-            {
-                ShowMessage("Camera is not available");
-            }
-            catch (PermissionNotGrantedException)
-            {
-                ShowMessage("Permissions not granted to access camera or storage");
-            }
-            catch (CameraCancelledException)
-            {
-                ShowMessage("User has cancelled the operation");
-            }
-            catch (CameraException exc)
-            {
-                ShowMessage($"{exc.ErrorType}: {exc.Message}");
-            }
-            catch (Exception exc)
-            {
-                ShowMessage("Something VERY wrong happened: " + exc.Message);
-            }
-            return null;
-        }
-
-        private void ShowMessage(string message)
-        {
-            Toast.MakeText(this, message, ToastLength.Long).Show();
         }
 
         /// <summary>
