@@ -15,8 +15,6 @@ namespace Tortador.DroidVC.Activities
     [Activity(Label = "CodesActivity", Theme = "@style/Theme.AppTheme", MainLauncher = false, ScreenOrientation = ScreenOrientation.Portrait)]
     public class CodesActivity : CustomActivity
     {
-        private AlertDialog _dialog;
-
         protected override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
@@ -71,29 +69,7 @@ namespace Tortador.DroidVC.Activities
                     EntryId = entryId,
                     Codes = codes.Where(x => x.IsSelected).Select(x => x.Code).ToList()
                 };
-                RunOnUiThread(() => {
-                    UserDialogs.Instance.ShowLoading("Please wait...");
-                });
-                var response = await new WebApiHelper().Post("api/vc/addcodes", post, WebApiHelper.HttpMethod.Post);
-                RunOnUiThread(() => {
-                    UserDialogs.Instance.HideLoading();
-                });
-                if (response.isOK)
-                {
-                    RunOnUiThread(() => {
-                        Toast.MakeText(this, "Codes successfully added", ToastLength.Long).Show();
-                    });
-                    var pendingIntent = new Intent(this, typeof(PendingActivity));
-                    pendingIntent.PutExtra("pending", response.Content);
-                    StartActivity(pendingIntent);
-                    Finish();
-                }
-                else
-                {
-                    RunOnUiThread(() => {
-                        _dialog = ShowError("Error", "Can not retrieve data. Check your internet connection.");
-                    });
-                }
+                await PostSection("Codes", "api/vc/addcodes", post);
             };
         }
     }

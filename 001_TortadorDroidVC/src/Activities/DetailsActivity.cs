@@ -13,8 +13,6 @@ namespace Tortador.DroidVC.Activities
     [Activity(Label = "DetailsActivity", Theme = "@style/Theme.AppTheme", MainLauncher = false, ScreenOrientation = ScreenOrientation.Portrait)]
     public class DetailsActivity : CustomActivity
     {
-        private AlertDialog _dialog;
-
         protected override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
@@ -42,30 +40,8 @@ namespace Tortador.DroidVC.Activities
                 }
                 // An empty or unreadable fuel level is sent as 0.
                 decimal.TryParse(txtFuel.Text, NumberStyles.Number, CultureInfo.InvariantCulture, out var fuel);
-                RunOnUiThread(() => {
-                    UserDialogs.Instance.ShowLoading("Please wait...");
-                });
                 var ci = CultureInfo.InvariantCulture;
-                var response = await new WebApiHelper().Post($"api/vc/adddetails?entryId={entryId}&mileage={mileage.ToString(ci)}&fuel={fuel.ToString(ci)}&notes={Uri.EscapeDataString(txtNotes.Text ?? "")}", null, WebApiHelper.HttpMethod.Post);
-                RunOnUiThread(() => {
-                    UserDialogs.Instance.HideLoading();
-                });
-                if (response.isOK)
-                {
-                    RunOnUiThread(() => {
-                        Toast.MakeText(this, "Details successfully added", ToastLength.Long).Show();
-                    });
-                    var pendingIntent = new Intent(this, typeof(PendingActivity));
-                    pendingIntent.PutExtra("pending", response.Content);
-                    StartActivity(pendingIntent);
-                    Finish();
-                }
-                else
-                {
-                    RunOnUiThread(() => {
-                        _dialog = ShowError("Error", "Can not retrieve data. Check your internet connection.");
-                    });
-                }
+                await PostSection("Details", $"api/vc/adddetails?entryId={entryId}&mileage={mileage.ToString(ci)}&fuel={fuel.ToString(ci)}&notes={Uri.EscapeDataString(txtNotes.Text ?? "")}", null);
             };
         }
     }

@@ -13,8 +13,6 @@ namespace Tortador.DroidVC.Activities
     [Activity(Label = "FuelActivity", Theme = "@style/Theme.AppTheme", MainLauncher = false, ScreenOrientation = ScreenOrientation.Portrait)]
     public class FuelActivity : CustomActivity
     {
-        private AlertDialog _dialog;
-
         protected override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
@@ -46,30 +44,8 @@ namespace Tortador.DroidVC.Activities
                     Toast.MakeText(this, "Please enter at least one amount", ToastLength.Short).Show();
                     return;
                 }
-                RunOnUiThread(() => {
-                    UserDialogs.Instance.ShowLoading("Please wait...");
-                });
                 var ci = CultureInfo.InvariantCulture;
-                var response = await new WebApiHelper().Post($"api/vc/addfuel?entryId={entryId}&oil={oil.ToString(ci)}&petrol={petrol.ToString(ci)}&diesel={diesel.ToString(ci)}&adblue={adblue.ToString(ci)}", null, WebApiHelper.HttpMethod.Post);
-                RunOnUiThread(() => {
-                    UserDialogs.Instance.HideLoading();
-                });
-                if (response.isOK)
-                {
-                    RunOnUiThread(() => {
-                        Toast.MakeText(this, "Fuel successfully added", ToastLength.Long).Show();
-                    });
-                    var pendingIntent = new Intent(this, typeof(PendingActivity));
-                    pendingIntent.PutExtra("pending", response.Content);
-                    StartActivity(pendingIntent);
-                    Finish();
-                }
-                else
-                {
-                    RunOnUiThread(() => {
-                        _dialog = ShowError("Error", "Can not retrieve data. Check your internet connection.");
-                    });
-                }
+                await PostSection("Fuel", $"api/vc/addfuel?entryId={entryId}&oil={oil.ToString(ci)}&petrol={petrol.ToString(ci)}&diesel={diesel.ToString(ci)}&adblue={adblue.ToString(ci)}", null);
             };
         }
     }

@@ -69,26 +69,7 @@ namespace Tortador.DroidVC.Activities
                     EntryId = entryId,
                     Signature = new VcSignatures { Endpoint = url, Name = txtName.Text }
                 };
-                var response = await new WebApiHelper().Post("api/vc/addsignature", post, WebApiHelper.HttpMethod.Post);
-                RunOnUiThread(() => {
-                    UserDialogs.Instance.HideLoading();
-                });
-                if (response.isOK)
-                {
-                    RunOnUiThread(() => {
-                        Toast.MakeText(this, "Signature successfully added", ToastLength.Long).Show();
-                    });
-                    var pendingIntent = new Intent(this, typeof(PendingActivity));
-                    pendingIntent.PutExtra("pending", response.Content);
-                    StartActivity(pendingIntent);
-                    Finish();
-                }
-                else
-                {
-                    RunOnUiThread(() => {
-                        _dialog = ShowError("Error", "Can not retrieve data. Check your internet connection.");
-                    });
-                }
+                await PostSection("Signature", "api/vc/addsignature", post);
             };
         }
     }
