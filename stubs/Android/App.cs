@@ -166,11 +166,7 @@ namespace Android.Content
         public string Action { get; set; }
         public Intent SetAction(string action) { Action = action; return this; }
         public Intent PutExtra(string name, string value) { extras[name] = value; return this; }
-        public Intent PutExtra(string name, int value) { extras[name] = value; return this; }
-        public Intent PutExtra(string name, bool value) { extras[name] = value; return this; }
         public string GetStringExtra(string name) => extras.TryGetValue(name, out var v) ? v as string : null;
-        public int GetIntExtra(string name, int defaultValue) => extras.TryGetValue(name, out var v) && v is int i ? i : defaultValue;
-        public bool GetBooleanExtra(string name, bool defaultValue) => extras.TryGetValue(name, out var v) && v is bool b ? b : defaultValue;
     }
 
     public abstract class Context : Java.Lang.Object
@@ -196,11 +192,6 @@ namespace Android.Content
         {
             lock (receivers) receivers.Add((this, receiver, filter.Action));
             return null;
-        }
-
-        public void UnregisterReceiver(BroadcastReceiver receiver)
-        {
-            lock (receivers) receivers.RemoveAll(r => r.Receiver == receiver);
         }
 
         /// <summary>Delivers on the UI thread to the receivers registered for the action at send time.</summary>
@@ -237,7 +228,6 @@ namespace Android.App
         public string Label { get; set; }
         public bool MainLauncher { get; set; }
         public string Theme { get; set; }
-        public string Icon { get; set; }
         public Android.Content.PM.ScreenOrientation ScreenOrientation { get; set; }
     }
 
@@ -246,14 +236,6 @@ namespace Android.App
     {
         public string Name { get; set; }
         public string Permission { get; set; }
-        public bool Exported { get; set; }
-    }
-
-    [AttributeUsage(AttributeTargets.Class)]
-    public class BroadcastReceiverAttribute : Attribute
-    {
-        public bool Enabled { get; set; }
-        public bool Exported { get; set; }
     }
 
     public class Application : Android.Content.Context
@@ -275,16 +257,12 @@ namespace Android.App
             activity.Intent = intent;
             lock (Device.Stack) Device.Stack.Add(activity);
             activity.OnCreate(null);
-            if (!activity.Finished) activity.OnResume();
         }
 
         protected virtual void OnCreate(Bundle savedInstanceState) { }
-        protected virtual void OnResume() { }
-        protected virtual void OnDestroy() { }
 
         public LayoutInflater LayoutInflater => LayoutInflater.From(this);
         public void SetContentView(int layoutResId) => Content = Inflater.Inflate(this, layoutResId);
-        public void SetContentView(View view) => Content = view;
 
         public T FindViewById<T>(int id) where T : View => Content?.FindViewById<T>(id);
 
@@ -299,7 +277,6 @@ namespace Android.App
             Finished = true;
             lock (Device.Stack) Device.Stack.Remove(this);
             lock (Device.Dialogs) Device.Dialogs.RemoveAll(d => d.Owner == this);
-            Device.Ui.Enqueue(OnDestroy);
         }
 
         public virtual void OnBackPressed() => Finish();
@@ -314,8 +291,6 @@ namespace Android.App
             }
             StartActivity(intent);
         }
-
-        public void StartActivityForResult(Type type, int requestCode) => StartActivityForResult(new Android.Content.Intent(this, type), requestCode);
 
         /// <summary>Asks the device; the camera is granted unless the device was told to deny it.</summary>
         public void RequestPermissions(string[] permissions, int requestCode)
@@ -355,7 +330,6 @@ namespace Android.App
         }
 
         public void Hide() { lock (Device.Dialogs) Device.Dialogs.Remove(Shown); }
-        public void Cancel() => Dismiss();
         public void SetCancelable(bool cancelable) { }
 
         public class Builder : Java.Lang.Object

@@ -12,11 +12,9 @@ namespace Android.Graphics
         public Color(int r, int g, int b, int a = 255) { R = (byte)r; G = (byte)g; B = (byte)b; A = (byte)a; }
         public byte R, G, B, A;
         public static Color Red => new Color(255, 0, 0);
-        public static Color Yellow => new Color(255, 255, 0);
         public static Color White => new Color(255, 255, 255);
         public static Color Black => new Color(0, 0, 0);
         public static Color Blue => new Color(0, 0, 255);
-        public static Color Transparent => new Color(0, 0, 0, 0);
         internal SKColor Sk => new SKColor(R, G, B, A);
     }
 
@@ -118,7 +116,6 @@ namespace Android.Graphics
     {
         internal float Degrees;
         public bool PreRotate(float degrees) { Degrees += degrees; return true; }
-        public bool PostRotate(float degrees) { Degrees += degrees; return true; }
     }
 
     public class Paint : Java.Lang.Object

@@ -31,7 +31,6 @@ namespace Acr.UserDialogs
         public PromptResult(bool ok, string text) { Ok = ok; Text = text; }
         public bool Ok { get; }
         public string Text { get; }
-        public string Value => Text;
     }
 
     public interface IUserDialogs
@@ -46,7 +45,6 @@ namespace Acr.UserDialogs
         static Func<Activity> top;
         public static IUserDialogs Instance { get; } = new UserDialogs();
         public static void Init(Activity activity) => top = () => Device.Top ?? activity;
-        public static void Init(Func<Activity> topActivity) => top = topActivity;
 
         public IDisposable ShowLoading(string title = null, MaskType? maskType = null)
         {

@@ -10,7 +10,6 @@ namespace Android.Support.V4.View
     {
         PagerAdapter adapter;
         public ViewPager(Context context) : base(context) { }
-        public int CurrentItem { get; set; }
 
         public PagerAdapter Adapter
         {

@@ -16,8 +16,7 @@ namespace Android.Text
     [Flags]
     public enum InputTypes
     {
-        Null = 0, ClassText = 1, ClassNumber = 2, ClassPhone = 3, TextVariationPassword = 128,
-        TextFlagCapCharacters = 4096, NumberFlagDecimal = 8192, TextFlagMultiLine = 131072
+        Null = 0, ClassText = 1, ClassNumber = 2, TextVariationPassword = 128, TextFlagCapCharacters = 4096, NumberFlagDecimal = 8192
     }
 }
 
@@ -52,8 +51,6 @@ namespace Android.Views
         public MotionEventActions Action { get; }
         public float GetX() => x;
         public float GetY() => y;
-        public float RawX => x;
-        public float RawY => y;
     }
 
     public class View : Java.Lang.Object
@@ -77,7 +74,6 @@ namespace Android.Views
         public bool HasOnClickListeners => listener != null || Click != null;
         public void SetPadding(int left, int top, int right, int bottom) { }
         public void SetBackgroundResource(int resid) { }
-        public void SetBackgroundColor(Android.Graphics.Color color) { }
 
         public virtual bool PerformClick()
         {
@@ -127,8 +123,6 @@ namespace Android.Views
         internal readonly List<View> children = new List<View>();
         public ViewGroup(Context context) : base(context) { }
         internal override IEnumerable<View> Children => children.ToList();
-        public int ChildCount => children.Count;
-        public View GetChildAt(int index) => children[index];
 
         public void AddView(View child) => AddView(child, children.Count);
 

@@ -30,7 +30,6 @@ namespace Android.Widget
         public GravityFlags Gravity { get; set; }
         public Android.Text.InputTypes InputType { get; set; }
         public void SetTextSize(Android.Util.ComplexUnitType unit, float size) { }
-        public void SetTextColor(Color color) { }
     }
 
     public class EditText : TextView { public EditText(Context context) : base(context) { } }
@@ -90,7 +89,7 @@ namespace Android.Widget
 
         public class ScaleType : Java.Lang.Object
         {
-            public static readonly ScaleType FitXy = new ScaleType(), CenterInside = new ScaleType(), CenterCrop = new ScaleType(), FitCenter = new ScaleType();
+            public static readonly ScaleType FitXy = new ScaleType(), CenterInside = new ScaleType();
         }
     }
 
@@ -208,12 +207,6 @@ namespace Android.Widget
             public int Position { get; }
             public long Id { get; }
         }
-
-        public class ItemSelectedEventArgs : EventArgs
-        {
-            public ItemSelectedEventArgs(int position) { Position = position; }
-            public int Position { get; }
-        }
     }
 
     public class ListView : AdapterView { public ListView(Context context) : base(context) { } }
@@ -223,15 +216,10 @@ namespace Android.Widget
     {
         int selected = -1;
         public Spinner(Context context) : base(context) { }
-        public event EventHandler<ItemSelectedEventArgs> ItemSelected;
         public int SelectedItemPosition => selected;
         public Java.Lang.Object SelectedItem => selected >= 0 ? Adapter.GetItem(selected) : null;
 
-        public void SetSelection(int position)
-        {
-            selected = position;
-            ItemSelected?.Invoke(this, new ItemSelectedEventArgs(position));
-        }
+        public void SetSelection(int position) => selected = position;
 
         internal override void Refresh()
         {

@@ -13,9 +13,7 @@ namespace Felipecsl.GifImageViewLib
     public class GifImageView : ImageView
     {
         public GifImageView(Context context) : base(context) { }
-        public bool IsAnimating { get; private set; }
         public void SetBytes(byte[] bytes) => SetImageBitmap(Android.Graphics.BitmapFactory.DecodeByteArray(bytes, 0, bytes.Length));
-        public void StartAnimation() => IsAnimating = true;
-        public void StopAnimation() => IsAnimating = false;
+        public void StartAnimation() { }
     }
 }
