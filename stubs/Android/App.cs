@@ -326,7 +326,6 @@ namespace Android.App
         public void Dismiss()
         {
             lock (Device.Dialogs) Device.Dialogs.Remove(Shown);
-            Shown.OnDismiss?.Invoke();
         }
 
         public void Hide() { lock (Device.Dialogs) Device.Dialogs.Remove(Shown); }

@@ -15,7 +15,6 @@ using Android.Content;
 using Android.Views;
 
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Device")]
-[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Tortador.Tests")]
 
 namespace StandIn
 {
@@ -75,12 +74,10 @@ namespace StandIn
         public string Title, Message;
         public View View;
         public List<(string Text, Action Handler)> Buttons = new List<(string, Action)>();
-        public Action OnDismiss;
     }
 
     internal static class Device
     {
-        public static string AppDir;
         public static Assembly AppAssembly;
         public static UiThread Ui;
         public static Application App;
@@ -93,7 +90,8 @@ namespace StandIn
         public static (Activity Activity, int RequestCode, string Output)? CameraRequest;
         public static volatile bool Crashed;
         public static int Busy;
-        static int hostWorking;
+        static int hostWorking, http;
+        static MeterListener httpMeter;
 
         /// <summary>Pool threads at work besides the caller's: tasks still running.</summary>
         static int PoolThreadsAtWork()
@@ -102,8 +100,6 @@ namespace StandIn
             ThreadPool.GetAvailableThreads(out int free, out _);
             return max - free - (Thread.CurrentThread.IsThreadPoolThread ? 1 : 0);
         }
-        static int http;
-        static MeterListener httpMeter;
 
         public static string DataDir => System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
 
@@ -131,7 +127,6 @@ namespace StandIn
         /// <summary>Boots the app in appDir the way Android does: registrations, context, launcher.</summary>
         public static void Boot(string appDir)
         {
-            AppDir = appDir;
             // What the host program itself keeps busy on the pool (a test runner does) is not the app's work.
             hostWorking = PoolThreadsAtWork();
             // SpecialFolder.Personal and MyDocuments are HOME/Documents, which must exist to be given.
