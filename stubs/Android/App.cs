@@ -241,6 +241,7 @@ namespace Android.App
     public class Application : Android.Content.Context
     {
         public static Android.Content.Context Context { get; internal set; }
+        public static System.Threading.SynchronizationContext SynchronizationContext => Device.Ui;
     }
 
     public class Service : Android.Content.Context { }
@@ -323,9 +324,14 @@ namespace Android.App
                 if (!Device.Dialogs.Contains(Shown)) Device.Dialogs.Add(Shown);
         }
 
+        public event EventHandler DismissEvent;
+
+        /// <summary>Closes the dialog; DismissEvent runs once, when it was showing.</summary>
         public void Dismiss()
         {
-            lock (Device.Dialogs) Device.Dialogs.Remove(Shown);
+            bool shown;
+            lock (Device.Dialogs) shown = Device.Dialogs.Remove(Shown);
+            if (shown) DismissEvent?.Invoke(this, EventArgs.Empty);
         }
 
         public void Hide() { lock (Device.Dialogs) Device.Dialogs.Remove(Shown); }

@@ -11,6 +11,8 @@ namespace Java.Lang
         internal object Wrapped;
         public Object() { }
         internal static Object Wrap(object o) => o as Object ?? new Object { Wrapped = o };
+        public static implicit operator Object(int value) => Wrap(value);
+        public static explicit operator int(Object value) => (int)value.Wrapped;
         public override string ToString() => Wrapped != null ? Wrapped.ToString() : base.ToString();
         public virtual void Dispose() { }
     }

@@ -64,6 +64,7 @@ namespace Android.Views
         public bool Enabled { get; set; } = true;
         public ViewGroup Parent { get; internal set; }
         public ViewGroup.LayoutParams LayoutParameters { get; set; }
+        public Java.Lang.Object Tag { get; set; }
         public virtual int Width => 0;
         public virtual int Height => 0;
 

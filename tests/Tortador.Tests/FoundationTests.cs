@@ -28,6 +28,13 @@ namespace Tortador.Tests
         }
 
         [Fact]
+        public void A_photo_without_an_orientation_tag_is_decoded_unturned()
+        {
+            var bitmap = ImageHelper.DecodeSmallFile(Pictures.Make("ONE"), 900, 200).Result;
+            Assert.Equal((900, 200), (bitmap.Width, bitmap.Height));
+        }
+
+        [Fact]
         public void TypeRegistrations_map_the_gif_library_to_its_managed_types()
         {
             var registrations = typeof(Felipecsl.GifImageViewLib.GifImageView).Assembly.GetType("Java.Interop.__TypeRegistrations");

@@ -2,6 +2,8 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
+using Microsoft.WindowsAzure.Storage;
+using Microsoft.WindowsAzure.Storage.Blob;
 using Newtonsoft.Json.Linq;
 using Tortador.DroidVC.Helpers;
 using Xunit;
@@ -36,11 +38,12 @@ namespace Tortador.Tests
             Assert.Contains("toast: Please add at least one image", phone.Do("click btnSave"));
             AddPhoto("Before", "ONE");
             AddPhoto("After", "TWO");
+            phone.Do("rowclick gvImages 0 btnCloseImageDelete");
+            Assert.Contains("(1 rows)", phone.Do("press Yes"));
+            // The first cell now shows TWO, and its note belongs to TWO.
             phone.Do("rowclick gvImages 0 btnMessageImageItem");
             phone.Do("type EditText DENT ON DOOR");
             phone.Do("press OK");
-            phone.Do("rowclick gvImages 1 btnCloseImageDelete");
-            Assert.Contains("(1 rows)", phone.Do("press Yes"));
             AddPhoto("After", "THREE");
             phone.Do("network off");
             Assert.Contains("toast: Images saved", phone.Do("click btnSave"));
@@ -73,6 +76,31 @@ namespace Tortador.Tests
             finally { Environment.SetEnvironmentVariable("VC_STORAGE", storage); }
             Assert.False(phone.Rows<DatabaseService.DamageTable>().Single().Synced);
             Assert.Equal(JTokenType.Null, phone.Api("api/vc/pending")[0]["VcDamage"].Type);
+        }
+
+        [Fact]
+        public void A_retry_posts_the_images_uploaded_on_an_earlier_run_even_when_uploads_now_fail()
+        {
+            OpenEntry();
+            OpenService("Images");
+            AddPhoto("Before", "ONE");
+            var token = phone.Pref("token");
+            LocalData.AddData("token", "expired");
+            phone.Do("click btnSave");
+            LocalData.AddData("token", token);
+            Assert.True(JArray.Parse(phone.Rows<DatabaseService.DamageTable>().Single().Images)[0].Value<bool>("Uploaded"));
+            phone.Do("click btnClose");
+            OpenService("Images");
+            AddPhoto("After", "TWO");
+            var storage = Environment.GetEnvironmentVariable("VC_STORAGE");
+            Environment.SetEnvironmentVariable("VC_STORAGE", storage.Replace(":10001/", ":10009/"));
+            try
+            {
+                phone.Do("click btnSave");
+            }
+            finally { Environment.SetEnvironmentVariable("VC_STORAGE", storage); }
+            Assert.Equal(new[] { true, false }, phone.Rows<DatabaseService.DamageTable>().Select(r => r.Synced));
+            Blob.Opens((string)phone.Api("api/vc/pending")[0]["VcDamage"]["Images"].Single()["EndPoint"]);
         }
 
         [Fact]
@@ -195,7 +223,10 @@ namespace Tortador.Tests
             var next = OpenService("Damages");
             Assert.Contains("(2 rows)", next);
             Assert.Contains("(existing)", next);
-            phone.Do("row lvPoints 1");
+            // A photo that no longer downloads leaves its page blank.
+            var photo = new Uri((string)points[1]["AdditionalImages"][0]["EndPoint"]);
+            new CloudBlockBlob(photo, CloudStorageAccount.Parse(Environment.GetEnvironmentVariable("VC_STORAGE")).Credentials).DeleteAsync().Wait();
+            Assert.Contains("ImageView (empty)", phone.Do("row lvPoints 1"));
             var viewer = phone.Do("row viewPager 0");
             Assert.Contains("buttons: [Close]", viewer);
             Assert.DoesNotContain("[Delete]", viewer);

@@ -19,6 +19,8 @@ namespace Tortador.DroidVC.Activities
         EditText txtUsername;
         EditText txtPassword;
         AlertDialog _dialog;
+        // The one crash reporter on the static event; a new sign-in replaces it.
+        static EventHandler<RaiseThrowableEventArgs> _crashReporter;
 
         protected override void OnCreate(Bundle savedInstanceState)
         {
@@ -47,7 +49,8 @@ namespace Tortador.DroidVC.Activities
                     {
                         UserDataResponse user = LocalData.GetUserData();
                         AppCenter.SetUserId("User: " + user.User + ", Id: " + user.UserId + ", App version: " + LocalData.APP_VERSION);
-                        AndroidEnvironment.UnhandledExceptionRaiser += (sender, args) =>
+                        AndroidEnvironment.UnhandledExceptionRaiser -= _crashReporter;
+                        AndroidEnvironment.UnhandledExceptionRaiser += _crashReporter = (sender, args) =>
                         {
                             var exc = new ApplicationException("AndroidEnvironment_UnhandledExceptionRaiser", args.Exception);
                             Exception exception = args.Exception;
@@ -181,7 +184,8 @@ namespace Tortador.DroidVC.Activities
                 UserDataResponse user = LocalData.GetUserData();
 
                 AppCenter.SetUserId("User: " + user.User + ", Id: " + user.UserId + ", App version: " + LocalData.APP_VERSION);
-                AndroidEnvironment.UnhandledExceptionRaiser += (sender, args) =>
+                AndroidEnvironment.UnhandledExceptionRaiser -= _crashReporter;
+                AndroidEnvironment.UnhandledExceptionRaiser += _crashReporter = (sender, args) =>
                 {
                     var exc = new ApplicationException("AndroidEnvironment_UnhandledExceptionRaiser", args.Exception);
                     Exception exception = args.Exception;

@@ -92,6 +92,7 @@ namespace Tortador.DroidVC.Activities
                 if (request.Ok)
                 {
                 var set = LocalData.GetUserData();
+                    ImageUrl = null;
                     await Capture(new CameraRequest
                     {
                         Orientation = SurfaceOrientation.Auto,

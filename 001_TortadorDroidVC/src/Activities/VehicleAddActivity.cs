@@ -64,9 +64,8 @@ namespace Tortador.DroidVC.Activities
             btnConfirm.Click += async (c, e) =>
             {
 
-                // Compares against a fixed English text, while the placeholder comes from a string
-                // resource; this only matches while the resource reads "Please select".
-                if(spCustomers.SelectedItem.ToString() == "Please select")
+                // Position 0 is the placeholder from the string resource, whatever its text.
+                if(spCustomers.SelectedItemPosition == 0)
                 {
                     Toast.MakeText(this, GetString(Resource.String.vehicleAdd_customerError), ToastLength.Short).Show();
                     return;
@@ -101,9 +100,9 @@ namespace Tortador.DroidVC.Activities
                 });
 
                 var webApi = new WebApiHelper();
-                // Field values go into the query string as typed, and the body is null. VIN may be
+                // Field values go into the query string escaped, and the body is null. VIN may be
                 // empty because it is not checked above.
-                var response = await webApi.Post($"api/vc/addvehicle?customerId={cust.VcCustomerId.ToString()}&make={txtMake.Text}&model={txtModel.Text}&carreg={txtCarReg.Text}&vin={txtVIN.Text}", null, WebApiHelper.HttpMethod.Post);
+                var response = await webApi.Post($"api/vc/addvehicle?customerId={cust.VcCustomerId.ToString()}&make={Uri.EscapeDataString(txtMake.Text)}&model={Uri.EscapeDataString(txtModel.Text)}&carreg={Uri.EscapeDataString(txtCarReg.Text)}&vin={Uri.EscapeDataString(txtVIN.Text)}", null, WebApiHelper.HttpMethod.Post);
 
                 // The loading overlay is hidden before the result is checked, so it closes on both
                 // success and failure.

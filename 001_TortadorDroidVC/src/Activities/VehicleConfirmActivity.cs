@@ -119,13 +119,15 @@ namespace Tortador.DroidVC.Activities
                                     RunOnUiThread(() =>
                                     {
                                         _dialog = ShowError("Error", "Can not retrieve data. Check your internet connection.");
-                                    });
 
-                                    // After a failed load the error dialog is raised and the
-                                    // activity finishes straight away, so the dialog may barely
-                                    // show before StartActivity opens.
-                                    StartActivity(typeof(StartActivity));
-                                    Finish();
+                                        // After a failed load the error dialog is shown, and the
+                                        // activity finishes once the user closes it.
+                                        _dialog.DismissEvent += (s, a) =>
+                                        {
+                                            StartActivity(typeof(StartActivity));
+                                            Finish();
+                                        };
+                                    });
                                 }
 
 

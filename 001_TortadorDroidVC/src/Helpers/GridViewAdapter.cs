@@ -39,8 +39,8 @@ namespace Tortador.DroidVC.Helpers
         }
 
         /// <summary>
-        /// Recycled cells keep their listeners, so the note and delete handlers stay tied to the
-        /// item and position of the first bind.
+        /// Recycled cells keep their listeners, so the note and delete handlers read the cell's
+        /// current position from the buttons' tags, set on every bind.
         /// </summary>
         public override View GetView(int position, View convertView, ViewGroup parent)
         {
@@ -63,20 +63,22 @@ namespace Tortador.DroidVC.Helpers
             BitmapFactory.DecodeFile(item.ImageOriginal);
 
             btnNote.SetImageResource(Resource.Drawable.imgMessage);
-            // The check stops a recycled view from collecting a second handler, but it also means
-            // the handler is never rebound to the new item.
+            btnNote.Tag = position;
+            btnDelete.Tag = position;
+            // The check stops a recycled view from collecting a second handler; the handler finds
+            // its item through the tag.
             if (btnNote.HasOnClickListeners == false)
             {
                 btnNote.Click += (c, e) =>
                 {
+                    var noteItem = items[(int)btnNote.Tag];
                     var alert = new Android.Support.V7.App.AlertDialog.Builder(context);
                     var txtNote = new EditText(context);
                     txtNote.SetBackgroundResource(Resource.Drawable.textlayout);
                     txtNote.SetPadding(15, 15, 15, 15);
                     txtNote.SetTextSize(Android.Util.ComplexUnitType.Dip, 38);
-                    // Cap-characters flag only, so the note field takes a single line with
-                    // capitals by default.
-                    txtNote.InputType = Android.Text.InputTypes.TextFlagCapCharacters;
+                    // A text field with capitals by default.
+                    txtNote.InputType = Android.Text.InputTypes.ClassText | Android.Text.InputTypes.TextFlagCapCharacters;
                     txtNote.Gravity = GravityFlags.Center;
                     var bg = new LinearLayout(context);
                     var c3 = new LinearLayout.LayoutParams(LinearLayout.LayoutParams.MatchParent, LinearLayout.LayoutParams.MatchParent);
@@ -86,9 +88,9 @@ namespace Tortador.DroidVC.Helpers
                     // Both the text box and its container share one params object, giving the same
                     // 30 by 20 margins to each.
                     bg.LayoutParameters = c3;
-                    if (!string.IsNullOrEmpty(item.Note))
+                    if (!string.IsNullOrEmpty(noteItem.Note))
                     {
-                        txtNote.Text = item.Note;
+                        txtNote.Text = noteItem.Note;
                     }
                     bg.AddView(txtNote);
                     alert.SetView(bg);
@@ -99,7 +101,7 @@ namespace Tortador.DroidVC.Helpers
                         // cleared here.
                         if (txtNote.Text.Length > 0)
                         {
-                            item.Note = txtNote.Text;
+                            noteItem.Note = txtNote.Text;
                         }
                         else
                         {
@@ -131,9 +133,9 @@ namespace Tortador.DroidVC.Helpers
                         });
                         // The file goes first and the list entry second, so a failed delete throws
                         // before the grid loses the item.
-                        var deletedItem = items[position];
+                        var deletedItem = items[(int)btnDelete.Tag];
                         System.IO.File.Delete(deletedItem.ImageOriginal);
-                        items.RemoveAt(position);
+                        items.Remove(deletedItem);
                         context.RunOnUiThread(() =>
                         {
                             // Redraw so every later cell rebinds with its new position.

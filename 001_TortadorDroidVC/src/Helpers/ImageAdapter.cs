@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
 using Android.Graphics;
@@ -47,8 +48,8 @@ namespace Tortador.DroidVC.Helpers
         }
 
         /// <summary>
-        /// Downloads the image on the calling thread, scaled to fit 800 by 600, before the page is
-        /// added.
+        /// Downloads the image in the background, scaled to fit 800 by 600, and shows it once it
+        /// arrives; a failed download leaves the page blank.
         /// </summary>
         public override Java.Lang.Object InstantiateItem(View container, int position)
         {
@@ -56,7 +57,11 @@ namespace Tortador.DroidVC.Helpers
             var imageView = new ImageView(context);
             imageView.SetScaleType(ImageView.ScaleType.CenterInside);
             imageView.SetAdjustViewBounds(true);
-            imageView.SetImageBitmap(ImageHelper.GetImageBitmapFromUrl(item.EndPoint, 800, 600, 80, false));
+            Task.Run(() => ImageHelper.GetImageBitmapFromUrl(item.EndPoint, 800, 600, 80, false)).ContinueWith(t =>
+            {
+                if (t.Exception == null)
+                    imageView.SetImageBitmap(t.Result);
+            }, TaskScheduler.FromCurrentSynchronizationContext());
 
             // Every button here closes the whole viewer dialog, so the pager never needs
             // refreshing after a delete.

@@ -29,8 +29,8 @@ namespace Tortador.DroidVC.Helpers
 
             var exifInterface = new ExifInterface(filename);
             var orientation = exifInterface.GetAttribute(ExifInterface.TagOrientation);
-            // Only "1" is left as is; "6" and every other value, including a missing tag, are
-            // turned 90 degrees.
+            // "6" is turned 90 degrees, "3" 180 and "8" 270; "1", a missing tag and any other value
+            // keep their orientation.
             switch (orientation)
             {
                 case "1":
@@ -44,7 +44,7 @@ namespace Tortador.DroidVC.Helpers
                     break;
                 default:
                     {
-                        matrix.PreRotate(90);
+                        matrix.PreRotate(orientation == "3" ? 180 : orientation == "8" ? 270 : 0);
                         image = Bitmap.CreateBitmap(image, 0, 0, image.Width, image.Height, matrix, false);
                         matrix.Dispose();
                         matrix = null;
@@ -159,8 +159,9 @@ namespace Tortador.DroidVC.Helpers
         }
 
         /// <summary>
-        /// Scales the longer side to the matching target and keeps the aspect ratio. Example: 3000
-        /// by 4000 with width 800, height 600 is portrait, ratio 6.67, result 450 by 600.
+        /// Scales the side that overflows its target most to that target and keeps the aspect
+        /// ratio, so the result fits the box. Example: 3000 by 4000 with width 800, height 600 is
+        /// portrait, ratio 6.67, result 450 by 600.
         /// </summary>
         public static byte[] ResizeImage(byte[] imageData, float width, float height, int compression)
         {
@@ -174,8 +175,8 @@ namespace Tortador.DroidVC.Helpers
             int originalHeight = originalImage.Height;
             int originalWidth = originalImage.Width;
 
-            // A square image takes the width branch.
-            if (originalHeight > originalWidth)
+            // A square image takes the branch of the smaller target.
+            if (originalHeight / height > originalWidth / width)
             {
                 newHeight = height;
                 float ratio = originalHeight / height;
@@ -189,6 +190,9 @@ namespace Tortador.DroidVC.Helpers
             }
 
             var resizedImage = Bitmap.CreateScaledBitmap(originalImage, (int)newWidth, (int)newHeight, true);
+            // Android hands back the same bitmap when the size is unchanged.
+            if (resizedImage != originalImage)
+                originalImage.Recycle();
             using (MemoryStream ms = new MemoryStream())
             {
                 resizedImage.Compress(Bitmap.CompressFormat.Png, compression, ms);

@@ -180,10 +180,12 @@ namespace Tortador.DroidVC.Helpers
                         if (r.isOK)
                         {
                             // The pending screen is restarted with the server's fresh list and the
-                            // current activity is finished, which drops this adapter and its data.
+                            // current activity is finished, which drops this adapter and its data;
+                            // the dialog is closed first so its window is not leaked.
                             Intent pendingIntent = new Intent(mContext, typeof(Tortador.DroidVC.Activities.PendingActivity));
                             pendingIntent.PutExtra("pending", r.Content);
                             mContext.StartActivity(pendingIntent);
+                            _dialog.Dismiss();
                             ((Activity)mContext).Finish();
                             ((Activity)mContext).RunOnUiThread(delegate
                             {

@@ -41,9 +41,9 @@ namespace Tortador.DroidVC.Helpers
                     cts.Token.ThrowIfCancellationRequested();
                     if (!NetworkCheck.isConnected())
                     {
-                        // This runs on a pool thread with no Looper, so showing a Toast here can
-                        // throw; the ContinueWith below then finishes the job.
-                        Toast.MakeText(this, "Check your internet connection and start again.", ToastLength.Long).Show();
+                        // This runs on a pool thread with no Looper, so the Toast is shown on the
+                        // UI thread.
+                        Application.SynchronizationContext.Post(_ => Toast.MakeText(this, "Check your internet connection and start again.", ToastLength.Long).Show(), null);
                         // Passing false tells the scheduler not to reschedule this run.
                         JobFinished(jobParams, false);
                     }
@@ -59,7 +59,7 @@ namespace Tortador.DroidVC.Helpers
 
                         // Each unsynced damage row holds its images as a JSON list; each image's
                         // upload state is saved straight after its upload, so images already done
-                        // keep their state if the run stops partway.
+                        // keep their state if the run stops partway and are not uploaded again.
                         if (Damages.Where(x => x.Synced == false).ToList().Count() > 0)
                         {
                             foreach (DatabaseService.DamageTable item in Damages.Where(x => x.Synced == false))
@@ -67,6 +67,8 @@ namespace Tortador.DroidVC.Helpers
                                 List<ImageItem> imageList = JsonConvert.DeserializeObject<List<ImageItem>>(item.Images);
                                 foreach (ImageItem img in imageList)
                                 {
+                                    if (img.Uploaded)
+                                        continue;
                                     img.ImageUploadedUrl = await FileUpload.UploadToBlob(img.ImageOriginal);
                                     if (!string.IsNullOrEmpty(img.ImageUploadedUrl))
                                     {
@@ -96,8 +98,8 @@ namespace Tortador.DroidVC.Helpers
                                     }
                                 }
                                 // The damage is posted only when every image uploaded; otherwise
-                                // the row stays unsynced and the whole image list is uploaded
-                                // again next run.
+                                // the row stays unsynced and the images not yet uploaded are
+                                // uploaded next run.
                                 if (imageuploadcompleted == true)
                                 {
                                     damage.Damage.Status = DamageStatus.Open;

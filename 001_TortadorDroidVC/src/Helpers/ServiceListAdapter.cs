@@ -156,8 +156,8 @@ namespace Tortador.DroidVC.Helpers
                             UserDialogs.Instance.ShowLoading("Please wait...");
                         });
                         var wApi = new WebApiHelper();
-                        // The registration is added to the query string without escaping.
-                        var responseList = await wApi.Post("api/vc/getdamages?CarReg=" + mItems[position].CarReg, null, WebApiHelper.HttpMethod.Post);
+                        // The registration is escaped for the query string.
+                        var responseList = await wApi.Post("api/vc/getdamages?CarReg=" + System.Uri.EscapeDataString(mItems[position].CarReg), null, WebApiHelper.HttpMethod.Post);
                         ((Activity)mContext).RunOnUiThread(() =>
                         {
                             UserDialogs.Instance.HideLoading();

@@ -90,8 +90,11 @@ namespace Tortador.DroidVC.Helpers
                                 response = await http.PutAsync(method, null);
                             }
                             break;
-                        // Delete is in the enum but not handled, leaving response null; the
-                        // dereference below then throws and is caught as a timeout.
+                        case HttpMethod.Delete:
+                            response = await http.DeleteAsync(method);
+                            break;
+                        // A value outside the enum leaves response null; the dereference below
+                        // then throws and is caught as a timeout.
                         default:
                             break;
                     }
@@ -210,6 +213,11 @@ namespace Tortador.DroidVC.Helpers
                             responseClient.isOK = response.IsSuccessStatusCode;
                             responseClient.StatusCode = response.StatusCode.ToString();
                         }
+                    }
+                    else
+                    {
+                        responseClient.StatusCode = response.StatusCode.ToString();
+                        responseClient.Content = resultTask;
                     }
                 }
             }
