@@ -30,6 +30,18 @@ namespace Tortador.Tests
             phone.Do("photo " + Pictures.Make(text));
         }
 
+        /// <summary>Runs a command while VC_STORAGE points at a port where nothing answers.</summary>
+        string WithStorageDown(string command)
+        {
+            var storage = Environment.GetEnvironmentVariable("VC_STORAGE");
+            Environment.SetEnvironmentVariable("VC_STORAGE", storage.Replace(":10001/", ":10009/"));
+            try
+            {
+                return phone.Do(command);
+            }
+            finally { Environment.SetEnvironmentVariable("VC_STORAGE", storage); }
+        }
+
         [Fact]
         public void Photos_are_saved_offline_then_uploaded_and_posted_by_the_job()
         {
@@ -67,13 +79,7 @@ namespace Tortador.Tests
             OpenEntry();
             OpenService("Images");
             AddPhoto("Before", "ONE");
-            var storage = Environment.GetEnvironmentVariable("VC_STORAGE");
-            Environment.SetEnvironmentVariable("VC_STORAGE", storage.Replace(":10001/", ":10009/"));
-            try
-            {
-                Assert.DoesNotContain("synced", phone.Do("click btnSave"));
-            }
-            finally { Environment.SetEnvironmentVariable("VC_STORAGE", storage); }
+            Assert.DoesNotContain("synced", WithStorageDown("click btnSave"));
             Assert.False(phone.Rows<DatabaseService.DamageTable>().Single().Synced);
             Assert.Equal(JTokenType.Null, phone.Api("api/vc/pending")[0]["VcDamage"].Type);
         }
@@ -92,13 +98,7 @@ namespace Tortador.Tests
             phone.Do("click btnClose");
             OpenService("Images");
             AddPhoto("After", "TWO");
-            var storage = Environment.GetEnvironmentVariable("VC_STORAGE");
-            Environment.SetEnvironmentVariable("VC_STORAGE", storage.Replace(":10001/", ":10009/"));
-            try
-            {
-                phone.Do("click btnSave");
-            }
-            finally { Environment.SetEnvironmentVariable("VC_STORAGE", storage); }
+            WithStorageDown("click btnSave");
             Assert.Equal(new[] { true, false }, phone.Rows<DatabaseService.DamageTable>().Select(r => r.Synced));
             Blob.Opens((string)phone.Api("api/vc/pending")[0]["VcDamage"]["Images"].Single()["EndPoint"]);
         }
