@@ -194,6 +194,11 @@ namespace Android.Content
             return null;
         }
 
+        public void UnregisterReceiver(BroadcastReceiver receiver)
+        {
+            lock (receivers) receivers.RemoveAll(r => r.Owner == this && r.Receiver == receiver);
+        }
+
         /// <summary>Delivers on the UI thread to the receivers registered for the action at send time.</summary>
         public void SendBroadcast(Intent intent)
         {
@@ -244,7 +249,10 @@ namespace Android.App
         public static System.Threading.SynchronizationContext SynchronizationContext => Device.Ui;
     }
 
-    public class Service : Android.Content.Context { }
+    public class Service : Android.Content.Context
+    {
+        public virtual void OnDestroy() { }
+    }
 
     public class Activity : Android.Content.Context
     {
@@ -450,8 +458,10 @@ namespace Android.App.Job
             }
         }
 
+        /// <summary>Destroys the finished job's service, then drops the receivers it left registered.</summary>
         internal static void Finished(JobService service, int jobId)
         {
+            service.OnDestroy();
             Android.Content.Context.DropReceivers(service);
             lock (pending)
             {

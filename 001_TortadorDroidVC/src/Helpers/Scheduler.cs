@@ -21,13 +21,15 @@ namespace Tortador.DroidVC.Helpers
     [Service(Name = "com.ixnemex.tortador.SyncService", Permission = "android.permission.BIND_JOB_SERVICE")]
     public class Scheduler : JobService
     {
+        BroadCastHelper receiver = new BroadCastHelper();
+
         public override bool OnStartJob(JobParameters jobParams)
         {
             try
             {
                 // A receiver is registered on every run, so the sync result broadcast sent below
-                // reaches it.
-                this.RegisterReceiver(receiver: new BroadCastHelper(), filter: new IntentFilter("com.ixnemex.tortador.Broadcast"));
+                // reaches it; it is unregistered when the service is destroyed.
+                this.RegisterReceiver(receiver: receiver, filter: new IntentFilter("com.ixnemex.tortador.Broadcast"));
 
                 Intent broadcastIntent = new Intent();
                 broadcastIntent.SetAction("com.ixnemex.tortador.Broadcast");
@@ -277,6 +279,12 @@ namespace Tortador.DroidVC.Helpers
         {
             // False means the job is not rescheduled when the system stops it.
             return false;
+        }
+
+        public override void OnDestroy()
+        {
+            this.UnregisterReceiver(receiver);
+            base.OnDestroy();
         }
 
     }

@@ -94,7 +94,7 @@ namespace Tortador.DroidVC.Helpers
                             response = await http.DeleteAsync(method);
                             break;
                         // A value outside the enum leaves response null; the dereference below
-                        // then throws and is caught as a timeout.
+                        // then throws, and the catch below returns its text.
                         default:
                             break;
                     }
@@ -106,9 +106,9 @@ namespace Tortador.DroidVC.Helpers
             }
             catch (Exception ex)
             {
-                // Any exception, not only a timeout, produces this message and leaves StatusCode
-                // unset.
-                responseClient.Content = "Request timeout. Check your internet connection and try again";
+                // Any exception, a timeout included, is passed on as its own text and leaves
+                // StatusCode unset.
+                responseClient.Content = ex.ToString();
                 responseClient.isOK = false;
                 return responseClient;
             }
