@@ -36,7 +36,7 @@ namespace Tortador.DroidVC.Activities
             TextView appVersion = FindViewById<TextView>(Resource.Id.appVersion);
             appVersion.Text = LocalData.APP_VERSION;
 
-            ((TextView)btnLogin).Text = GetString(Resource.String.login_button);
+            btnLogin.Text = GetString(Resource.String.login_button);
 
             {
                 UserDialogs.Init(this);
@@ -87,8 +87,8 @@ namespace Tortador.DroidVC.Activities
                                 UserDialogs.Instance.ShowLoading("Please wait");
                             });
 
-                            ((TextView)txtUsername).Text = keepUsername;
-                            ((TextView)txtPassword).Text = keepPassword;
+                            txtUsername.Text = keepUsername;
+                            txtPassword.Text = keepPassword;
 
                             var task = new Task(() => Login());
                             task.Start();
@@ -118,8 +118,8 @@ namespace Tortador.DroidVC.Activities
                             UserDialogs.Instance.ShowLoading("Please wait");
                         });
 
-                        ((TextView)txtUsername).Text = keepUsername;
-                        ((TextView)txtPassword).Text = keepPassword;
+                        txtUsername.Text = keepUsername;
+                        txtPassword.Text = keepPassword;
 
                         var task = new Task(() => Login());
                         task.Start();
@@ -138,7 +138,7 @@ namespace Tortador.DroidVC.Activities
                             return;
                         }
 
-                        if (System.String.IsNullOrEmpty(((TextView)txtUsername).Text) || System.String.IsNullOrEmpty(((TextView)txtPassword).Text))
+                        if (System.String.IsNullOrEmpty(txtUsername.Text) || System.String.IsNullOrEmpty(txtPassword.Text))
                         {
                             RunOnUiThread(() =>
                             {
@@ -169,7 +169,7 @@ namespace Tortador.DroidVC.Activities
 
             WebApiHelper _client = new WebApiHelper();
 
-            var loginResponse = await _client.GetToken(((TextView)txtUsername).Text.Trim(), ((TextView)txtPassword).Text.Trim());
+            var loginResponse = await _client.GetToken(txtUsername.Text.Trim(), txtPassword.Text.Trim());
 
             if (loginResponse.isOK)
             {
@@ -178,8 +178,8 @@ namespace Tortador.DroidVC.Activities
                     UserDialogs.Instance.HideLoading();
                 });
 
-                LocalData.AddData("keepUsername", ((TextView)txtUsername).Text.Trim());
-                LocalData.AddData("keepPassword", ((TextView)txtPassword).Text.Trim());
+                LocalData.AddData("keepUsername", txtUsername.Text.Trim());
+                LocalData.AddData("keepPassword", txtPassword.Text.Trim());
 
                 UserDataResponse user = LocalData.GetUserData();
 

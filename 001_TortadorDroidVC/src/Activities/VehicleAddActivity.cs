@@ -102,7 +102,7 @@ namespace Tortador.DroidVC.Activities
                 var webApi = new WebApiHelper();
                 // Field values go into the query string escaped, and the body is null. VIN may be
                 // empty because it is not checked above.
-                var response = await webApi.Post($"api/vc/addvehicle?customerId={cust.VcCustomerId.ToString()}&make={Uri.EscapeDataString(txtMake.Text)}&model={Uri.EscapeDataString(txtModel.Text)}&carreg={Uri.EscapeDataString(txtCarReg.Text)}&vin={Uri.EscapeDataString(txtVIN.Text)}", null, WebApiHelper.HttpMethod.Post);
+                var response = await webApi.Post($"api/vc/addvehicle?customerId={cust.VcCustomerId}&make={Uri.EscapeDataString(txtMake.Text)}&model={Uri.EscapeDataString(txtModel.Text)}&carreg={Uri.EscapeDataString(txtCarReg.Text)}&vin={Uri.EscapeDataString(txtVIN.Text)}", null, WebApiHelper.HttpMethod.Post);
 
                 // The loading overlay is hidden before the result is checked, so it closes on both
                 // success and failure.

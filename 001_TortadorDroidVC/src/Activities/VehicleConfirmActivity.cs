@@ -99,7 +99,7 @@ namespace Tortador.DroidVC.Activities
 
                                 var nwModel = new WebApiHelper();
                                 // Sent as GET with no body; update=1 is passed with the fleet id.
-                                var pendingData = await nwModel.Post($"api/vc/pending?vehicle={vehicle.VcFleetId.ToString()}&update=1", null, WebApiHelper.HttpMethod.Get);
+                                var pendingData = await nwModel.Post($"api/vc/pending?vehicle={vehicle.VcFleetId}&update=1", null, WebApiHelper.HttpMethod.Get);
 
                                 RunOnUiThread(() =>
                                 {
@@ -150,7 +150,7 @@ namespace Tortador.DroidVC.Activities
             {
                 RunOnUiThread(() =>
                 {
-                    _dialog = ShowError("Error", $"{ex.ToString()}");
+                    _dialog = ShowError("Error", ex.ToString());
                 });
             }
         }

@@ -44,7 +44,7 @@ namespace Tortador.DroidVC.Helpers
         public override bool IsViewFromObject(View view, Java.Lang.Object objectValue)
         {
             // Each page object is the ImageView itself, so identity comparison is enough.
-            return view == (ImageView)objectValue;
+            return view == objectValue;
         }
 
         /// <summary>

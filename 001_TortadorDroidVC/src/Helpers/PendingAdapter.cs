@@ -69,7 +69,7 @@ namespace Tortador.DroidVC.Helpers
             lblDatetime.Text = mItems[position].CreatedAt.ToString("dd/MM/yyyy HH:mm");
 
             TextView lblCar = v.FindViewById<TextView>(Resource.Id.carreg);
-            lblCar.Text = mItems[position].Vehicle.CarReg.ToString();
+            lblCar.Text = mItems[position].Vehicle.CarReg;
 
             TextView lblMake = v.FindViewById<TextView>(Resource.Id.model);
             lblMake.Text = mItems[position].Vehicle.Make + " " + mItems[position].Vehicle.Model;
@@ -114,13 +114,13 @@ namespace Tortador.DroidVC.Helpers
                         case "Details":
                             // A service counts as done when its related record on the entry is
                             // non-null, for example VcServiceNote for Details.
-                            ServiceList.Add(new ServiceListHelper { ServiceName = "Details", IsCompleted = mItems[position].VcServiceNote != null ? true : false, EntryId = mItems[position].VcEntriesId, IsRequired = service.IsRequired, CarReg = mItems[position].Vehicle.CarReg, VcCustomerId = mItems[position].VcCustomerId });
+                            ServiceList.Add(new ServiceListHelper { ServiceName = "Details", IsCompleted = mItems[position].VcServiceNote != null, EntryId = mItems[position].VcEntriesId, IsRequired = service.IsRequired, CarReg = mItems[position].Vehicle.CarReg, VcCustomerId = mItems[position].VcCustomerId });
                             break;
                         case "Fuel":
-                            ServiceList.Add(new ServiceListHelper { ServiceName = "Fuel", IsCompleted = mItems[position].VcFuel != null ? true : false, EntryId = mItems[position].VcEntriesId, IsRequired = service.IsRequired, CarReg = mItems[position].Vehicle.CarReg, VcCustomerId = mItems[position].VcCustomerId });
+                            ServiceList.Add(new ServiceListHelper { ServiceName = "Fuel", IsCompleted = mItems[position].VcFuel != null, EntryId = mItems[position].VcEntriesId, IsRequired = service.IsRequired, CarReg = mItems[position].Vehicle.CarReg, VcCustomerId = mItems[position].VcCustomerId });
                             break;
                         case "Images":
-                            ServiceList.Add(new ServiceListHelper { ServiceName = "Images", IsCompleted = mItems[position].VcDamage != null ? true : false, EntryId = mItems[position].VcEntriesId, IsRequired = service.IsRequired, CarReg = mItems[position].Vehicle.CarReg, VcCustomerId = mItems[position].VcCustomerId });
+                            ServiceList.Add(new ServiceListHelper { ServiceName = "Images", IsCompleted = mItems[position].VcDamage != null, EntryId = mItems[position].VcEntriesId, IsRequired = service.IsRequired, CarReg = mItems[position].Vehicle.CarReg, VcCustomerId = mItems[position].VcCustomerId });
                             break;
                         case "Codes":
                             bool iscompleted = false;
@@ -136,15 +136,15 @@ namespace Tortador.DroidVC.Helpers
                             ServiceList.Add(new ServiceListHelper { ServiceName = "Codes", IsCompleted = iscompleted, EntryId = mItems[position].VcEntriesId, IsRequired = service.IsRequired, CarReg = mItems[position].Vehicle.CarReg, VcCustomerId = mItems[position].VcCustomerId });
                             break;
                         case "Parking Bay":
-                            ServiceList.Add(new ServiceListHelper { ServiceName = "Parking Bay", IsCompleted = mItems[position].VcParkingBay != null ? true : false, EntryId = mItems[position].VcEntriesId, IsRequired = service.IsRequired, CarReg = mItems[position].Vehicle.CarReg, VcCustomerId = mItems[position].VcCustomerId });
+                            ServiceList.Add(new ServiceListHelper { ServiceName = "Parking Bay", IsCompleted = mItems[position].VcParkingBay != null, EntryId = mItems[position].VcEntriesId, IsRequired = service.IsRequired, CarReg = mItems[position].Vehicle.CarReg, VcCustomerId = mItems[position].VcCustomerId });
                             break;
                         case "Signature":
-                            ServiceList.Add(new ServiceListHelper { ServiceName = "Signature", IsCompleted = mItems[position].VcSignatures != null ? true : false, EntryId = mItems[position].VcEntriesId, IsRequired = service.IsRequired, CarReg = mItems[position].Vehicle.CarReg, VcCustomerId = mItems[position].VcCustomerId });
+                            ServiceList.Add(new ServiceListHelper { ServiceName = "Signature", IsCompleted = mItems[position].VcSignatures != null, EntryId = mItems[position].VcEntriesId, IsRequired = service.IsRequired, CarReg = mItems[position].Vehicle.CarReg, VcCustomerId = mItems[position].VcCustomerId });
                             break;
                         case "Damages":
                             // The Damages service is judged by VcDiagram, while Images is judged
                             // by VcDamage.
-                            ServiceList.Add(new ServiceListHelper { ServiceName = "Damages", IsCompleted = mItems[position].VcDiagram != null ? true : false, EntryId = mItems[position].VcEntriesId, IsRequired = service.IsRequired, CarReg = mItems[position].Vehicle.CarReg, VcCustomerId = mItems[position].VcCustomerId });
+                            ServiceList.Add(new ServiceListHelper { ServiceName = "Damages", IsCompleted = mItems[position].VcDiagram != null, EntryId = mItems[position].VcEntriesId, IsRequired = service.IsRequired, CarReg = mItems[position].Vehicle.CarReg, VcCustomerId = mItems[position].VcCustomerId });
                             break;
                         default:
                             break;
@@ -233,7 +233,7 @@ namespace Tortador.DroidVC.Helpers
         {
             // Indexes into ls by the clicked position, so ls must hold the service names in the
             // same order as the list shown.
-            switch (ls[e.Position].ToString())
+            switch (ls[e.Position])
             {
                 case "Details":
                     Intent detailsIndent = new Intent(mContext, typeof(Tortador.DroidVC.Activities.DetailsActivity));

@@ -195,7 +195,7 @@ namespace Tortador.DroidVC.Helpers
                             // value can remain.
                             if (!string.IsNullOrEmpty(result.tokenExpires))
                             {
-                                LocalData.AddData("tokenExpiryDate", result.tokenExpires.ToString());
+                                LocalData.AddData("tokenExpiryDate", result.tokenExpires);
                             }
                             
                             LocalData.AddData("UserData", result.userdata);
