@@ -52,13 +52,11 @@ namespace Tortador.DroidVC.Activities
                         AndroidEnvironment.UnhandledExceptionRaiser -= _crashReporter;
                         AndroidEnvironment.UnhandledExceptionRaiser += _crashReporter = (sender, args) =>
                         {
-                            var exc = new ApplicationException("AndroidEnvironment_UnhandledExceptionRaiser", args.Exception);
-                            Exception exception = args.Exception;
                             var properties = new System.Collections.Generic.Dictionary<string, string>
                             { { "User:", user.User },
                                 { "Id", user.UserId.ToString() },
                                 { "AppVersion", LocalData.APP_VERSION } };
-                            Microsoft.AppCenter.Crashes.Crashes.TrackError(exception, properties);
+                            Microsoft.AppCenter.Crashes.Crashes.TrackError(args.Exception, properties);
                         };
 
                         StartActivity(typeof(StartActivity));
@@ -187,13 +185,11 @@ namespace Tortador.DroidVC.Activities
                 AndroidEnvironment.UnhandledExceptionRaiser -= _crashReporter;
                 AndroidEnvironment.UnhandledExceptionRaiser += _crashReporter = (sender, args) =>
                 {
-                    var exc = new ApplicationException("AndroidEnvironment_UnhandledExceptionRaiser", args.Exception);
-                    Exception exception = args.Exception;
                     var properties = new System.Collections.Generic.Dictionary<string, string>
                             { { "User:", user.User },
                                 { "Id", user.UserId.ToString() },
                                 { "AppVersion", LocalData.APP_VERSION } };
-                    Microsoft.AppCenter.Crashes.Crashes.TrackError(exception, properties);
+                    Microsoft.AppCenter.Crashes.Crashes.TrackError(args.Exception, properties);
 
                 };
 

@@ -60,8 +60,6 @@ namespace Tortador.DroidVC.Helpers
 
             title.Text = item.ImgState;
 
-            BitmapFactory.DecodeFile(item.ImageOriginal);
-
             btnNote.SetImageResource(Resource.Drawable.imgMessage);
             btnNote.Tag = position;
             btnDelete.Tag = position;

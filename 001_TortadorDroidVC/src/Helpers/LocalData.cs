@@ -38,8 +38,7 @@ namespace Tortador.DroidVC.Helpers
         public static string GetData(string name)
         {
             var localPreferences = Android.App.Application.Context.GetSharedPreferences("Variables", FileCreationMode.Private);
-            var mToken = localPreferences.GetString(name, null);
-            return mToken;
+            return localPreferences.GetString(name, null);
         }
 
         /// <summary>
@@ -48,29 +47,22 @@ namespace Tortador.DroidVC.Helpers
         public static LoginData GetCachedData()
         {
             var localPreferences = Android.App.Application.Context.GetSharedPreferences("Variables", FileCreationMode.Private);
-            var mToken = localPreferences.GetString("CachedData", null);
-            var data = JsonConvert.DeserializeObject<LoginData>(mToken);
-            return data;
+            return JsonConvert.DeserializeObject<LoginData>(localPreferences.GetString("CachedData", null));
         }
 
         public static string GetToken()
         {
             var localPreferences = Android.App.Application.Context.GetSharedPreferences("Variables", FileCreationMode.Private);
-            var mToken = localPreferences.GetString("token", null);
-            return mToken;
+            return localPreferences.GetString("token", null);
         }
 
         /// <summary>
-        /// The new instance is always replaced by the deserialized value, which is null or an
-        /// exception when nothing is stored.
+        /// Gives null or an exception when nothing is stored.
         /// </summary>
         public static UserDataResponse GetUserData()
         {
             var localPreferences = Android.App.Application.Context.GetSharedPreferences("Variables", FileCreationMode.Private);
-            var mToken = localPreferences.GetString("UserData", null);
-            UserDataResponse userData = new UserDataResponse();
-            userData = JsonConvert.DeserializeObject<UserDataResponse>(mToken);
-            return userData;
+            return JsonConvert.DeserializeObject<UserDataResponse>(localPreferences.GetString("UserData", null));
         }
 
         /// <summary>

@@ -73,8 +73,7 @@ namespace Tortador.DroidVC.Helpers
             else
             {
                 // Waits up to 5000 ms. A timeout or failure returns false.
-                bool pingTest = await CrossConnectivity.Current.IsReachable(Environment.GetEnvironmentVariable("VC_PING_HOST") ?? "8.8.8.8", 5000);
-                isReacheable = pingTest;
+                isReacheable = await CrossConnectivity.Current.IsReachable(Environment.GetEnvironmentVariable("VC_PING_HOST") ?? "8.8.8.8", 5000);
             }
 
 

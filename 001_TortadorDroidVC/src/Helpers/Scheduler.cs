@@ -62,7 +62,7 @@ namespace Tortador.DroidVC.Helpers
                         // Each unsynced damage row holds its images as a JSON list; each image's
                         // upload state is saved straight after its upload, so images already done
                         // keep their state if the run stops partway and are not uploaded again.
-                        if (Damages.Where(x => x.Synced == false).ToList().Count() > 0)
+                        if (Damages.Where(x => x.Synced == false).Count() > 0)
                         {
                             foreach (DatabaseService.DamageTable item in Damages.Where(x => x.Synced == false))
                             {
@@ -121,7 +121,7 @@ namespace Tortador.DroidVC.Helpers
                         }
 
                         var parkingJobsTable = db.GetParkingJobs();
-                        if (parkingJobsTable.Where(x => x.Synced == false).ToList().Count() > 0)
+                        if (parkingJobsTable.Where(x => x.Synced == false).Count() > 0)
                         {
                             foreach (var item in parkingJobsTable.Where(x => x.Synced == false))
                             {
@@ -157,7 +157,7 @@ namespace Tortador.DroidVC.Helpers
                         }
 
                         var diagramJobsTable = db.GetDiagramJobs();
-                        if (diagramJobsTable.Where(x => x.Synced == false).ToList().Count() > 0)
+                        if (diagramJobsTable.Where(x => x.Synced == false).Count() > 0)
                         {
                             foreach (var item in diagramJobsTable.Where(x => x.Synced == false))
                             {
@@ -200,8 +200,7 @@ namespace Tortador.DroidVC.Helpers
                                                 // failed upload leaves EndPoint empty.
                                                 if (!e.EndPoint.Contains("tortador.blob.core.windows.net"))
                                                 {
-                                                    var ep = e.EndPoint;
-                                                    e.EndPoint = await FileUpload.UploadToBlob(ep);
+                                                    e.EndPoint = await FileUpload.UploadToBlob(e.EndPoint);
                                                 }
                                                 if (!string.IsNullOrEmpty(e.EndPoint))
                                                 {

@@ -121,7 +121,7 @@ namespace Tortador.DroidVC.Helpers
         /// </summary>
         public async Task<HttpClientResponse> PostTestTimeout(string method, object data, HttpMethod httpmethod)
         {
-            HttpResponseMessage response = new HttpResponseMessage();
+            HttpResponseMessage response;
             var responseClient = new HttpClientResponse();
             try
             {
@@ -170,7 +170,7 @@ namespace Tortador.DroidVC.Helpers
         /// </summary>
         public async Task<HttpClientResponse> GetToken(string username, string password)
         {
-            HttpResponseMessage response = new HttpResponseMessage();
+            HttpResponseMessage response;
             var responseClient = new HttpClientResponse();
             try
             {
@@ -235,7 +235,6 @@ namespace Tortador.DroidVC.Helpers
         /// </summary>
         public async Task<PlateData> ReadPlate(string imagePath, string country)
         {
-            PlateData vehicleReg = null;
             try
             {
                 var bytes = System.IO.File.ReadAllBytes(imagePath);
@@ -258,7 +257,7 @@ namespace Tortador.DroidVC.Helpers
             {
 
             }
-            return vehicleReg;
+            return null;
         }
 
         public class HttpClientResponse
