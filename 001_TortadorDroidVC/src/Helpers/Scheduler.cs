@@ -55,16 +55,16 @@ namespace Tortador.DroidVC.Helpers
 
                         DatabaseService db = new DatabaseService();
 
-                        var Damages = db.GetDamages();
+                        var damages = db.GetDamages();
 
                         int count = 0;
 
                         // Each unsynced damage row holds its images as a JSON list; each image's
                         // upload state is saved straight after its upload, so images already done
                         // keep their state if the run stops partway and are not uploaded again.
-                        if (Damages.Where(x => x.Synced == false).Count() > 0)
+                        if (damages.Where(x => x.Synced == false).Count() > 0)
                         {
-                            foreach (DatabaseService.DamageTable item in Damages.Where(x => x.Synced == false))
+                            foreach (DatabaseService.DamageTable item in damages.Where(x => x.Synced == false))
                             {
                                 List<ImageItem> imageList = JsonConvert.DeserializeObject<List<ImageItem>>(item.Images);
                                 foreach (ImageItem img in imageList)
@@ -106,9 +106,9 @@ namespace Tortador.DroidVC.Helpers
                                 {
                                     damage.Damage.Status = DamageStatus.Open;
                                     
-                                    WebApiHelper.HttpClientResponse r = await api.Post("api/vc/adddamage", damage, WebApiHelper.HttpMethod.Post);
+                                    WebApiHelper.HttpClientResponse response = await api.Post("api/vc/adddamage", damage, WebApiHelper.HttpMethod.Post);
 
-                                    if (r.isOK)
+                                    if (response.isOK)
                                     {
                                         // Count adds only images from damages the server accepted,
                                         // for example 3 images posted gives count + 3.
@@ -125,9 +125,9 @@ namespace Tortador.DroidVC.Helpers
                         {
                             foreach (var item in parkingJobsTable.Where(x => x.Synced == false))
                             {
-                                ParkingHelper ph = new ParkingHelper();
-                                ph.EntryId = item.EntryId;
-                                ph.CodeId = item.CodeId;
+                                ParkingHelper parking = new ParkingHelper();
+                                parking.EntryId = item.EntryId;
+                                parking.CodeId = item.CodeId;
                                 string imageUrl = null;
                                 // A parking job with no photo has nothing to upload and is marked
                                 // synced at once.
@@ -136,11 +136,11 @@ namespace Tortador.DroidVC.Helpers
                                     imageUrl = await FileUpload.UploadToBlob(item.ImageUrl);
                                     if (!string.IsNullOrEmpty(imageUrl))
                                     {
-                                        ph.ParkingBay = new VcParkingBay { ParkingBay = item.ParkingBay, Notes = item.Notes, ImageUrl = imageUrl };
+                                        parking.ParkingBay = new VcParkingBay { ParkingBay = item.ParkingBay, Notes = item.Notes, ImageUrl = imageUrl };
 
-                                        WebApiHelper.HttpClientResponse r = await api.Post("api/vc/addparkingimage", ph, WebApiHelper.HttpMethod.Post);
+                                        WebApiHelper.HttpClientResponse response = await api.Post("api/vc/addparkingimage", parking, WebApiHelper.HttpMethod.Post);
 
-                                        if (r.isOK)
+                                        if (response.isOK)
                                         {
                                             item.Synced = true;
                                         }
@@ -161,10 +161,10 @@ namespace Tortador.DroidVC.Helpers
                         {
                             foreach (var item in diagramJobsTable.Where(x => x.Synced == false))
                             {
-                                var d = new DiagramHelper();
-                                d.EntryId = item.EntryId;
-                                var j = JsonConvert.DeserializeObject<DiagramHelper>(item.Diagram);
-                                var o = j.Diagram;
+                                var diagramPost = new DiagramHelper();
+                                diagramPost.EntryId = item.EntryId;
+                                var saved = JsonConvert.DeserializeObject<DiagramHelper>(item.Diagram);
+                                var diagram = saved.Diagram;
 
                                 string urlMain = null;
                                 bool uploadedMain = false;
@@ -172,37 +172,37 @@ namespace Tortador.DroidVC.Helpers
 
                                 // With no main image, uploadedMain stays false and the diagram is
                                 // never posted, even when its points hold no images.
-                                if (!string.IsNullOrEmpty(o.MainImage))
+                                if (!string.IsNullOrEmpty(diagram.MainImage))
                                 {
-                                    urlMain = await FileUpload.UploadToBlob(o.MainImage);
+                                    urlMain = await FileUpload.UploadToBlob(diagram.MainImage);
                                     if (!string.IsNullOrEmpty(urlMain))
                                     {
                                         uploadedMain = true;
-                                        o.MainImage = urlMain;
+                                        diagram.MainImage = urlMain;
                                         count = count + 1;
                                     }
                                 }
 
                                 int totalImages = 0;
                                 int totalUploadedImages = 0;
-                                foreach (var point in o.Points)
+                                foreach (var point in diagram.Points)
                                 {
                                     if (point.AdditionalImages != null)
                                     {
-                                        var count1 = point.AdditionalImages.Count();
-                                        totalImages = totalImages + count1;
-                                        if (count1 > 0)
+                                        var pointImages = point.AdditionalImages.Count();
+                                        totalImages = totalImages + pointImages;
+                                        if (pointImages > 0)
                                         {
-                                            foreach (var e in point.AdditionalImages)
+                                            foreach (var image in point.AdditionalImages)
                                             {
                                                 // Images already on blob storage are left as they
                                                 // are, so a retry does not upload them again; a
                                                 // failed upload leaves EndPoint empty.
-                                                if (!e.EndPoint.Contains("tortador.blob.core.windows.net"))
+                                                if (!image.EndPoint.Contains("tortador.blob.core.windows.net"))
                                                 {
-                                                    e.EndPoint = await FileUpload.UploadToBlob(e.EndPoint);
+                                                    image.EndPoint = await FileUpload.UploadToBlob(image.EndPoint);
                                                 }
-                                                if (!string.IsNullOrEmpty(e.EndPoint))
+                                                if (!string.IsNullOrEmpty(image.EndPoint))
                                                 {
                                                     totalUploadedImages = totalUploadedImages + 1;
                                                     // Count also counts images already uploaded on an
@@ -226,11 +226,11 @@ namespace Tortador.DroidVC.Helpers
                                     // The diagram is posted with its local paths replaced by blob
                                     // URLs; a failed post leaves Synced false, and the changed
                                     // URLs are not written back into item.Diagram.
-                                    d.Diagram = o;
+                                    diagramPost.Diagram = diagram;
 
-                                    WebApiHelper.HttpClientResponse r = await api.Post("api/vc/adddiagram", d, WebApiHelper.HttpMethod.Post);
+                                    WebApiHelper.HttpClientResponse response = await api.Post("api/vc/adddiagram", diagramPost, WebApiHelper.HttpMethod.Post);
 
-                                    if (r.isOK)
+                                    if (response.isOK)
                                     {
                                         item.Synced = true;
                                     }
@@ -259,7 +259,7 @@ namespace Tortador.DroidVC.Helpers
                 // called.
                 return true;
             }
-            catch (Exception ep)
+            catch (Exception ex)
             {
                 // Reports the failure to App Center together with the signed-in user's details,
                 // which must be present in local data.
@@ -269,7 +269,7 @@ namespace Tortador.DroidVC.Helpers
                     {"User", user.User},
                     {"Customer", user.Customer}
                 };
-                Microsoft.AppCenter.Crashes.Crashes.TrackError(ep, properties); 
+                Microsoft.AppCenter.Crashes.Crashes.TrackError(ex, properties); 
                 return true;
             }
         }
