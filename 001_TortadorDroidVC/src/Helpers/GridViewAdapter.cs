@@ -22,11 +22,11 @@ namespace Tortador.DroidVC.Helpers
         Activity context;
         List<ImageItem> items;
 
-        public GridViewAdapter(Activity context, List<ImageItem> gridViewtems)
+        public GridViewAdapter(Activity context, List<ImageItem> gridViewItems)
             : base()
         {
             this.context = context;
-            this.items = gridViewtems;
+            this.items = gridViewItems;
         }
 
         public override int Count => items.Count;
@@ -78,20 +78,20 @@ namespace Tortador.DroidVC.Helpers
                     // A text field with capitals by default.
                     txtNote.InputType = Android.Text.InputTypes.ClassText | Android.Text.InputTypes.TextFlagCapCharacters;
                     txtNote.Gravity = GravityFlags.Center;
-                    var bg = new LinearLayout(context);
-                    var c3 = new LinearLayout.LayoutParams(LinearLayout.LayoutParams.MatchParent, LinearLayout.LayoutParams.MatchParent);
-                    c3.SetMargins(30, 20, 30, 20);
-                    c3.Gravity = GravityFlags.Center;
-                    txtNote.LayoutParameters = c3;
+                    var noteLayout = new LinearLayout(context);
+                    var noteParams = new LinearLayout.LayoutParams(LinearLayout.LayoutParams.MatchParent, LinearLayout.LayoutParams.MatchParent);
+                    noteParams.SetMargins(30, 20, 30, 20);
+                    noteParams.Gravity = GravityFlags.Center;
+                    txtNote.LayoutParameters = noteParams;
                     // Both the text box and its container share one params object, giving the same
                     // 30 by 20 margins to each.
-                    bg.LayoutParameters = c3;
+                    noteLayout.LayoutParameters = noteParams;
                     if (!string.IsNullOrEmpty(noteItem.Note))
                     {
                         txtNote.Text = noteItem.Note;
                     }
-                    bg.AddView(txtNote);
-                    alert.SetView(bg);
+                    noteLayout.AddView(txtNote);
+                    alert.SetView(noteLayout);
                     alert.SetTitle("Note");
                     alert.SetPositiveButton("OK", (senderAlert, args) =>
                     {
@@ -115,14 +115,14 @@ namespace Tortador.DroidVC.Helpers
                 };
             }
             // Thumbnails are decoded at about 100 by 100 to keep memory low in the grid.
-            img.SetImageBitmap(decodeSampledBitmapFromResource(item.ImageOriginal, 100, 100));
+            img.SetImageBitmap(decodeSampledBitmapFromFile(item.ImageOriginal, 100, 100));
             if (btnDelete.HasOnClickListeners == false)
             {
                 btnDelete.Click += (sender, e) =>
                 {
                     var alert = new AlertDialog.Builder(context);
                     alert.SetMessage("Are you sure ?");
-                    alert.SetPositiveButton("Yes", (senderAlert, argss) =>
+                    alert.SetPositiveButton("Yes", (senderAlert, args) =>
                     {
                         context.RunOnUiThread(() =>
                         {
@@ -140,7 +140,7 @@ namespace Tortador.DroidVC.Helpers
                             NotifyDataSetChanged();
                         });
                     });
-                    alert.SetNeutralButton("Cancel", (senderAlert, argss) =>
+                    alert.SetNeutralButton("Cancel", (senderAlert, args) =>
                     {
                         Toast.MakeText(context, "Cancelled!", ToastLength.Short).Show();
                     });
@@ -154,7 +154,7 @@ namespace Tortador.DroidVC.Helpers
         /// <summary>
         /// Two passes: read only the bounds, then decode at a reduced size.
         /// </summary>
-        public static Bitmap decodeSampledBitmapFromResource(string filePath, int reqWidth, int reqHeight)
+        public static Bitmap decodeSampledBitmapFromFile(string filePath, int reqWidth, int reqHeight)
         {
             // First decode with inJustDecodeBounds=true to check dimensions
             var options = new BitmapFactory.Options

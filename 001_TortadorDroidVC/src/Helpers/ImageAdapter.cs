@@ -68,7 +68,7 @@ namespace Tortador.DroidVC.Helpers
             imageView.Click += delegate
             {
                 var alert = new AlertDialog.Builder(context);
-                alert.SetPositiveButton(context.Resources.GetString(Resource.String.msgCloseDialog), (senderAlert, argss) =>
+                alert.SetPositiveButton(context.Resources.GetString(Resource.String.msgCloseDialog), (senderAlert, args) =>
                 {
                     alert.Create().Hide();
                     _dialogImg.Dismiss();
@@ -79,7 +79,7 @@ namespace Tortador.DroidVC.Helpers
                     // never becomes empty through this dialog.
                     if (items.Count() > 1)
                     {
-                        alert.SetNeutralButton(context.Resources.GetString(Resource.String.titleDelete), (senderAlert, argss) =>
+                        alert.SetNeutralButton(context.Resources.GetString(Resource.String.titleDelete), (senderAlert, args) =>
                         {
                             // The position was captured when the page was built; the dialog closes
                             // right after removal, so it is not reused against the shrunken list.

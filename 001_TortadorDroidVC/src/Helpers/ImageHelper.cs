@@ -54,7 +54,7 @@ namespace Tortador.DroidVC.Helpers
             return image;
         }
 
-        public static Bitmap decodeSampledBitmapFromResource(string filePath, int reqWidth, int reqHeight)
+        public static Bitmap decodeSampledBitmapFromFile(string filePath, int reqWidth, int reqHeight)
         {
             // First decode with inJustDecodeBounds=true to check dimensions
             var options = new BitmapFactory.Options

@@ -28,15 +28,15 @@ namespace Tortador.DroidVC.Helpers
         /// Cached login data, read once here; rows look up customer names and services in it, so it
         /// must already hold Customers and Services before the adapter is built.
         /// </summary>
-        private LoginData ld;
+        private LoginData loginData;
         private AlertDialog _dialog;
-        private List<string> ls;
+        private List<string> serviceNames;
 
         public PendingAdapter(Context context, List<VcEntries> items)
         {
             mItems = items;
             mContext = context;
-            ld = LocalData.GetCachedData();
+            loginData = LocalData.GetCachedData();
         }
 
         public override int Count
@@ -77,12 +77,12 @@ namespace Tortador.DroidVC.Helpers
             TextView lblCustomer = v.FindViewById<TextView>(Resource.Id.customer);
             // FirstOrDefault returns null when the cached customers lack this entry's customer id,
             // and reading Name then throws, so the cache must cover every listed entry.
-            lblCustomer.Text = ld.Customers.Where(x => x.VcCustomerId == mItems[position].VcCustomerId).FirstOrDefault().Name;
+            lblCustomer.Text = loginData.Customers.Where(x => x.VcCustomerId == mItems[position].VcCustomerId).FirstOrDefault().Name;
 
             // A fresh listener replaces the recycled row's old one, so the lambda always captures
             // this row's position.
-            LocalOnclickListener LocalOnclickListener = new LocalOnclickListener();
-            LocalOnclickListener.HandleOnClick = () =>
+            LocalOnclickListener localOnclickListener = new LocalOnclickListener();
+            localOnclickListener.HandleOnClick = () =>
             {
                 // These fields hold the last tapped entry and are shared across rows;
                 // LvList_ItemClick reads them when opening a task screen.
@@ -101,13 +101,13 @@ namespace Tortador.DroidVC.Helpers
 
                 lblVehicle.Text = mItems[position].Vehicle.CarReg;
 
-                ls = new List<string>();
+                serviceNames = new List<string>();
 
                 List<ServiceListHelper> ServiceList = new List<ServiceListHelper>();
 
                 // Only active services of the entry's own customer get a line; a name not matched
                 // below is skipped.
-                foreach (var service in ld.Services.Where(x => x.IsActive && x.VcCustomer.VcCustomerId == mItems[position].VcCustomerId))
+                foreach (var service in loginData.Services.Where(x => x.IsActive && x.VcCustomer.VcCustomerId == mItems[position].VcCustomerId))
                 {
                     switch (service.Name)
                     {
@@ -173,17 +173,17 @@ namespace Tortador.DroidVC.Helpers
                         // The complete call sends no body; the entry id travels in the query
                         // string, and on success the response content is handed to the reopened
                         // pending list.
-                        WebApiHelper.HttpClientResponse r = await api.Post("api/vc/complete?id=" + mItems[position].VcEntriesId.ToString(), null, HttpMethod.Post);
+                        WebApiHelper.HttpClientResponse response = await api.Post("api/vc/complete?id=" + mItems[position].VcEntriesId.ToString(), null, HttpMethod.Post);
 
                         ((Activity)mContext).RunOnUiThread(delegate { UserDialogs.Instance.HideLoading(); });
 
-                        if (r.isOK)
+                        if (response.isOK)
                         {
                             // The pending screen is restarted with the server's fresh list and the
                             // current activity is finished, which drops this adapter and its data;
                             // the dialog is closed first so its window is not leaked.
                             Intent pendingIntent = new Intent(mContext, typeof(Tortador.DroidVC.Activities.PendingActivity));
-                            pendingIntent.PutExtra("pending", r.Content);
+                            pendingIntent.PutExtra("pending", response.Content);
                             mContext.StartActivity(pendingIntent);
                             _dialog.Dismiss();
                             ((Activity)mContext).Finish();
@@ -224,61 +224,61 @@ namespace Tortador.DroidVC.Helpers
                 };
             };
 
-            v.SetOnClickListener(LocalOnclickListener);
+            v.SetOnClickListener(localOnclickListener);
 
             return v;
         }
 
         private void LvList_ItemClick(object sender, AdapterView.ItemClickEventArgs e)
         {
-            // Indexes into ls by the clicked position, so ls must hold the service names in the
-            // same order as the list shown.
-            switch (ls[e.Position])
+            // Indexes into serviceNames by the clicked position, so serviceNames must hold the
+            // service names in the same order as the list shown.
+            switch (serviceNames[e.Position])
             {
                 case "Details":
-                    Intent detailsIndent = new Intent(mContext, typeof(Tortador.DroidVC.Activities.DetailsActivity));
-                    detailsIndent.PutExtra("entryId", EntryId.ToString());
-                    detailsIndent.PutExtra("carreg", CarReg);
-                    mContext.StartActivity(detailsIndent);
+                    Intent detailsIntent = new Intent(mContext, typeof(Tortador.DroidVC.Activities.DetailsActivity));
+                    detailsIntent.PutExtra("entryId", EntryId.ToString());
+                    detailsIntent.PutExtra("carreg", CarReg);
+                    mContext.StartActivity(detailsIntent);
                     _dialog.Dismiss();
                     break;
                 case "Fuel":
-                    Intent fuelIndent = new Intent(mContext, typeof(Tortador.DroidVC.Activities.FuelActivity));
-                    fuelIndent.PutExtra("entryId", EntryId.ToString());
-                    fuelIndent.PutExtra("carreg", CarReg);
-                    mContext.StartActivity(fuelIndent);
+                    Intent fuelIntent = new Intent(mContext, typeof(Tortador.DroidVC.Activities.FuelActivity));
+                    fuelIntent.PutExtra("entryId", EntryId.ToString());
+                    fuelIntent.PutExtra("carreg", CarReg);
+                    mContext.StartActivity(fuelIntent);
                     _dialog.Dismiss();
                     break;
                 case "Images":
-                    Intent imagesIndent = new Intent(mContext, typeof(Tortador.DroidVC.Activities.DamageActivity));
-                    imagesIndent.PutExtra("entryId", EntryId.ToString());
-                    imagesIndent.PutExtra("carreg", CarReg);
-                    mContext.StartActivity(imagesIndent);
+                    Intent imagesIntent = new Intent(mContext, typeof(Tortador.DroidVC.Activities.DamageActivity));
+                    imagesIntent.PutExtra("entryId", EntryId.ToString());
+                    imagesIntent.PutExtra("carreg", CarReg);
+                    mContext.StartActivity(imagesIntent);
                     _dialog.Dismiss();
                     break;
                 case "Codes":
-                    Intent codesIndent = new Intent(mContext, typeof(Tortador.DroidVC.Activities.CodesActivity));
-                    codesIndent.PutExtra("entryId", EntryId.ToString());
+                    Intent codesIntent = new Intent(mContext, typeof(Tortador.DroidVC.Activities.CodesActivity));
+                    codesIntent.PutExtra("entryId", EntryId.ToString());
                     // Codes and Parking Bay also need the customer id, since their choices depend
                     // on the customer.
-                    codesIndent.PutExtra("vcustomerId", VCustomerId.ToString());
-                    codesIndent.PutExtra("carreg", CarReg);
-                    mContext.StartActivity(codesIndent);
+                    codesIntent.PutExtra("vcustomerId", VCustomerId.ToString());
+                    codesIntent.PutExtra("carreg", CarReg);
+                    mContext.StartActivity(codesIntent);
                     _dialog.Dismiss();
                     break;
                 case "Parking Bay":
-                    Intent parkingindent = new Intent(mContext, typeof(Tortador.DroidVC.Activities.ParkingBayActivity));
-                    parkingindent.PutExtra("entryId", EntryId.ToString());
-                    parkingindent.PutExtra("vcustomerId", VCustomerId.ToString());
-                    parkingindent.PutExtra("carreg", CarReg);
-                    mContext.StartActivity(parkingindent);
+                    Intent parkingIntent = new Intent(mContext, typeof(Tortador.DroidVC.Activities.ParkingBayActivity));
+                    parkingIntent.PutExtra("entryId", EntryId.ToString());
+                    parkingIntent.PutExtra("vcustomerId", VCustomerId.ToString());
+                    parkingIntent.PutExtra("carreg", CarReg);
+                    mContext.StartActivity(parkingIntent);
                     _dialog.Dismiss();
                     break;
                 case "Signature":
-                    Intent signatureIndent = new Intent(mContext, typeof(Tortador.DroidVC.Activities.SignatureActivity));
-                    signatureIndent.PutExtra("entryId", EntryId.ToString());
-                    signatureIndent.PutExtra("carreg", CarReg);
-                    mContext.StartActivity(signatureIndent);
+                    Intent signatureIntent = new Intent(mContext, typeof(Tortador.DroidVC.Activities.SignatureActivity));
+                    signatureIntent.PutExtra("entryId", EntryId.ToString());
+                    signatureIntent.PutExtra("carreg", CarReg);
+                    mContext.StartActivity(signatureIntent);
                     _dialog.Dismiss();
                     break;
                 default:

@@ -75,12 +75,12 @@ namespace Tortador.DroidVC.Helpers
                             Toast.MakeText(mContext, "Section already completed", ToastLength.Short).Show();
                             return;
                         }
-                        Intent iD = new Intent(mContext, typeof(DetailsActivity));
+                        Intent detailsIntent = new Intent(mContext, typeof(DetailsActivity));
                         // Extras are passed as strings, so the receiving activities must parse the
                         // id back themselves.
-                        iD.PutExtra("entryId", mItems[position].EntryId.ToString());
-                        iD.PutExtra("carreg", mItems[position].CarReg);
-                        mContext.StartActivity(iD);
+                        detailsIntent.PutExtra("entryId", mItems[position].EntryId.ToString());
+                        detailsIntent.PutExtra("carreg", mItems[position].CarReg);
+                        mContext.StartActivity(detailsIntent);
                         break;
 
                     case "Fuel":
@@ -89,18 +89,18 @@ namespace Tortador.DroidVC.Helpers
                             Toast.MakeText(mContext, "Section already completed", ToastLength.Short).Show();
                             return;
                         }
-                        Intent iF = new Intent(mContext, typeof(FuelActivity));
-                        iF.PutExtra("entryId", mItems[position].EntryId.ToString());
-                        iF.PutExtra("carreg", mItems[position].CarReg);
-                        mContext.StartActivity(iF);
+                        Intent fuelIntent = new Intent(mContext, typeof(FuelActivity));
+                        fuelIntent.PutExtra("entryId", mItems[position].EntryId.ToString());
+                        fuelIntent.PutExtra("carreg", mItems[position].CarReg);
+                        mContext.StartActivity(fuelIntent);
                         break;
 
                     // Images has no completed check, so it can always be reopened.
                     case "Images":
-                        Intent iI = new Intent(mContext, typeof(DamageActivity));
-                        iI.PutExtra("entryId", mItems[position].EntryId.ToString());
-                        iI.PutExtra("carreg", mItems[position].CarReg);
-                        mContext.StartActivity(iI);
+                        Intent imagesIntent = new Intent(mContext, typeof(DamageActivity));
+                        imagesIntent.PutExtra("entryId", mItems[position].EntryId.ToString());
+                        imagesIntent.PutExtra("carreg", mItems[position].CarReg);
+                        mContext.StartActivity(imagesIntent);
                         break;
 
                     case "Codes":
@@ -109,12 +109,12 @@ namespace Tortador.DroidVC.Helpers
                             Toast.MakeText(mContext, "Section already completed", ToastLength.Short).Show();
                             return;
                         }
-                        Intent iCode = new Intent(mContext, typeof(CodesActivity));
-                        iCode.PutExtra("entryId", mItems[position].EntryId.ToString());
+                        Intent codesIntent = new Intent(mContext, typeof(CodesActivity));
+                        codesIntent.PutExtra("entryId", mItems[position].EntryId.ToString());
                         // Only Codes and Parking Bay also need the customer id.
-                        iCode.PutExtra("vcustomerId", mItems[position].VcCustomerId.ToString());
-                        iCode.PutExtra("carreg", mItems[position].CarReg);
-                        mContext.StartActivity(iCode);
+                        codesIntent.PutExtra("vcustomerId", mItems[position].VcCustomerId.ToString());
+                        codesIntent.PutExtra("carreg", mItems[position].CarReg);
+                        mContext.StartActivity(codesIntent);
                         break;
 
                     case "Parking Bay":
@@ -123,11 +123,11 @@ namespace Tortador.DroidVC.Helpers
                             Toast.MakeText(mContext, "Section already completed", ToastLength.Short).Show();
                             return;
                         }
-                        Intent iPB = new Intent(mContext, typeof(ParkingBayActivity));
-                        iPB.PutExtra("entryId", mItems[position].EntryId.ToString());
-                        iPB.PutExtra("vcustomerId", mItems[position].VcCustomerId.ToString());
-                        iPB.PutExtra("carreg", mItems[position].CarReg);
-                        mContext.StartActivity(iPB);
+                        Intent parkingIntent = new Intent(mContext, typeof(ParkingBayActivity));
+                        parkingIntent.PutExtra("entryId", mItems[position].EntryId.ToString());
+                        parkingIntent.PutExtra("vcustomerId", mItems[position].VcCustomerId.ToString());
+                        parkingIntent.PutExtra("carreg", mItems[position].CarReg);
+                        mContext.StartActivity(parkingIntent);
                         break;
 
                     case "Signature":
@@ -136,10 +136,10 @@ namespace Tortador.DroidVC.Helpers
                             Toast.MakeText(mContext, "Section already completed", ToastLength.Short).Show();
                             return;
                         }
-                        Intent iS = new Intent(mContext, typeof(SignatureActivity));
-                        iS.PutExtra("entryId", mItems[position].EntryId.ToString());
-                        iS.PutExtra("carreg", mItems[position].CarReg);
-                        mContext.StartActivity(iS);
+                        Intent signatureIntent = new Intent(mContext, typeof(SignatureActivity));
+                        signatureIntent.PutExtra("entryId", mItems[position].EntryId.ToString());
+                        signatureIntent.PutExtra("carreg", mItems[position].CarReg);
+                        mContext.StartActivity(signatureIntent);
                         break;
 
                     case "Damages":
@@ -155,9 +155,9 @@ namespace Tortador.DroidVC.Helpers
                         {
                             UserDialogs.Instance.ShowLoading("Please wait...");
                         });
-                        var wApi = new WebApiHelper();
+                        var api = new WebApiHelper();
                         // The registration is escaped for the query string.
-                        var responseList = await wApi.Post("api/vc/getdamages?CarReg=" + System.Uri.EscapeDataString(mItems[position].CarReg), null, WebApiHelper.HttpMethod.Post);
+                        var responseList = await api.Post("api/vc/getdamages?CarReg=" + System.Uri.EscapeDataString(mItems[position].CarReg), null, WebApiHelper.HttpMethod.Post);
                         ((Activity)mContext).RunOnUiThread(() =>
                         {
                             UserDialogs.Instance.HideLoading();
@@ -166,11 +166,11 @@ namespace Tortador.DroidVC.Helpers
                         {
                             DamageList = responseList.Content;
                         }
-                        Intent iDC = new Intent(mContext, typeof(DamageDiagramActivity));
-                        iDC.PutExtra("entryId", mItems[position].EntryId.ToString());
-                        iDC.PutExtra("carreg", mItems[position].CarReg);
-                        iDC.PutExtra("DamageList", DamageList);
-                        mContext.StartActivity(iDC);
+                        Intent damagesIntent = new Intent(mContext, typeof(DamageDiagramActivity));
+                        damagesIntent.PutExtra("entryId", mItems[position].EntryId.ToString());
+                        damagesIntent.PutExtra("carreg", mItems[position].CarReg);
+                        damagesIntent.PutExtra("DamageList", DamageList);
+                        mContext.StartActivity(damagesIntent);
                         break;
 
                     default:

@@ -184,10 +184,10 @@ namespace Tortador.DroidVC.Helpers
                     // an empty string.
                     var stringContent = new StringContent(string.Format("grant_type=password&username={0}&password={1}", Uri.EscapeDataString(username ?? string.Empty), Uri.EscapeDataString(password ?? string.Empty)), Encoding.UTF8, "application/x-www-form-urlencoded");
                     response = await http.PostAsync("token", stringContent);
-                    var resultTask = await response.Content.ReadAsStringAsync();
+                    var resultContent = await response.Content.ReadAsStringAsync();
                     if (response.IsSuccessStatusCode)
                     {
-                        var result = JsonConvert.DeserializeObject<LoginResponse>(resultTask);
+                        var result = JsonConvert.DeserializeObject<LoginResponse>(resultContent);
                         if (result != null)
                         {
                             LocalData.AddData("token", result.access_token);
@@ -217,7 +217,7 @@ namespace Tortador.DroidVC.Helpers
                     else
                     {
                         responseClient.StatusCode = response.StatusCode.ToString();
-                        responseClient.Content = resultTask;
+                        responseClient.Content = resultContent;
                     }
                 }
             }
@@ -269,10 +269,10 @@ namespace Tortador.DroidVC.Helpers
 
         public class PlateData
         {
-            public List<results> results { get; set; }
+            public List<PlateResult> results { get; set; }
         }
 
-        public class results
+        public class PlateResult
         {
             public string plate { get; set; }
             public string confidence { get; set; }
