@@ -165,9 +165,9 @@ namespace Tortador.DroidVC.Activities
         {
             //send login request
 
-            WebApiHelper _client = new WebApiHelper();
+            WebApiHelper client = new WebApiHelper();
 
-            var loginResponse = await _client.GetToken(txtUsername.Text.Trim(), txtPassword.Text.Trim());
+            var loginResponse = await client.GetToken(txtUsername.Text.Trim(), txtPassword.Text.Trim());
 
             if (loginResponse.isOK)
             {

@@ -56,10 +56,10 @@ namespace Tortador.DroidVC.Activities
 			EditText txtComment = FindViewById<EditText>(Resource.Id.txtComment);
             TextView txtCarReg = FindViewById<TextView>(Resource.Id.txtCarReg);
             Spinner spParkingBays = FindViewById<Spinner>(Resource.Id.spParkingBays);
-            LoginData lData = LocalData.GetCachedData();
+            LoginData loginData = LocalData.GetCachedData();
             // Only this customer's codes flagged as parking areas are offered; the spinner lists
             // their descriptions in this same order.
-            List<VcCode> codes = lData.Codes.Where(x => x.VcCustomerId == vcustomerId && x.isParkingArea == true).ToList();
+            List<VcCode> codes = loginData.Codes.Where(x => x.VcCustomerId == vcustomerId && x.isParkingArea == true).ToList();
             txtCarReg.Text = Intent.GetStringExtra("carreg") ?? "";
 			List<string> spinnerItems = new List<string>();
             // Position 0 is a prompt label, not a bay, so bay descriptions start at position 1.
@@ -80,7 +80,7 @@ namespace Tortador.DroidVC.Activities
                     Toast.MakeText(this, GetString(Resource.String.select_parking_error), ToastLength.Short).Show();
                     return;
                 }
-                PromptResult request = await UserDialogs.Instance.PromptAsync(new PromptConfig
+                PromptResult result = await UserDialogs.Instance.PromptAsync(new PromptConfig
                 {
                     OkText = "Yes",
                     CancelText = "No",
@@ -89,19 +89,19 @@ namespace Tortador.DroidVC.Activities
                 });
                 // "Yes" means take a photo first; the record is then saved only if the camera
                 // produced a file path.
-                if (request.Ok)
+                if (result.Ok)
                 {
-                var set = LocalData.GetUserData();
+                var user = LocalData.GetUserData();
                     ImageUrl = null;
                     await Capture(new CameraRequest
                     {
                         Orientation = SurfaceOrientation.Auto,
                         UseFrontCamera = false,
-                        CompressionQuality = set.UserSettings.CameraQuality,
+                        CompressionQuality = user.UserSettings.CameraQuality,
                         ShootButtonResource = Resource.Drawable.camera_take_photo,
                         LayoutMode = LayoutMode.NoBlank,
-                        ReqWidth = set.UserSettings.CameraWidth,
-                        ReqHeight = set.UserSettings.CameraHeight
+                        ReqWidth = user.UserSettings.CameraWidth,
+                        ReqHeight = user.UserSettings.CameraHeight
                     });
                     // ImageUrl stays empty when capture throws or is cancelled, so no save happens
                     // on that path and the user stays on this screen.
@@ -136,11 +136,11 @@ namespace Tortador.DroidVC.Activities
                 var selectedParking = codes.Where(x => x.Description == parkingBay).FirstOrDefault();
                 table.CodeId = selectedParking.VcCodeId;
                 db.AddParkingJob(table);
-                var pObj = new ParkingHelper();
-                pObj.EntryId = table.EntryId;
-                pObj.CodeId = table.CodeId;
+                var parking = new ParkingHelper();
+                parking.EntryId = table.EntryId;
+                parking.CodeId = table.CodeId;
                 // Only bay text and notes are posted; the image path goes to the local row alone.
-                pObj.ParkingBay = new VcParkingBay
+                parking.ParkingBay = new VcParkingBay
                 {
                     ParkingBay = table.ParkingBay,
                     Notes = table.Notes
@@ -148,7 +148,7 @@ namespace Tortador.DroidVC.Activities
                 RunOnUiThread(() => {
                     UserDialogs.Instance.ShowLoading("Please wait...");
                 });
-                var response = await api.Post("api/vc/addparking", pObj, WebApiHelper.HttpMethod.Post);
+                var response = await api.Post("api/vc/addparking", parking, WebApiHelper.HttpMethod.Post);
                 RunOnUiThread(() => {
                     UserDialogs.Instance.HideLoading();
                 });

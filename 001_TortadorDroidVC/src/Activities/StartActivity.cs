@@ -30,10 +30,10 @@ namespace Tortador.DroidVC.Activities
             var btnPending = FindViewById<Button>(Resource.Id.btnPending);
             var btnPlateRecognition = FindViewById<Button>(Resource.Id.btnPlateRecognition);
 
-            var set = LocalData.GetUserData();
-            txtLoggedInAs.Text = "Logged in as " + set.User;
+            var user = LocalData.GetUserData();
+            txtLoggedInAs.Text = "Logged in as " + user.User;
             txtVersion.Text = LocalData.APP_VERSION;
-            btnPlateRecognition.Visibility = set.UserSettings.isNumberPlateRead ? ViewStates.Visible : ViewStates.Gone;
+            btnPlateRecognition.Visibility = user.UserSettings.isNumberPlateRead ? ViewStates.Visible : ViewStates.Gone;
 
             btnLookup.Click += async (c, e) =>
             {
@@ -110,7 +110,7 @@ namespace Tortador.DroidVC.Activities
                 RunOnUiThread(() => {
                     UserDialogs.Instance.ShowLoading("Please wait...");
                 });
-                var plate = await new WebApiHelper().ReadPlate(path, set.UserSettings.isPlateCountry);
+                var plate = await new WebApiHelper().ReadPlate(path, user.UserSettings.isPlateCountry);
                 RunOnUiThread(() => {
                     UserDialogs.Instance.HideLoading();
                 });

@@ -113,11 +113,11 @@ namespace Tortador.DroidVC.Activities
 
                 if (response.isOK)
                 {
-                    var vehicleConfirmData = new Intent(this, typeof(VehicleConfirmActivity));
+                    var vehicleConfirmIntent = new Intent(this, typeof(VehicleConfirmActivity));
                     // The raw response body is passed on, and the next screen deserializes it as
                     // the saved vehicle.
-                    vehicleConfirmData.PutExtra("data", response.Content);
-                    this.StartActivity(vehicleConfirmData);
+                    vehicleConfirmIntent.PutExtra("data", response.Content);
+                    this.StartActivity(vehicleConfirmIntent);
                     Finish();
                 }
                 else

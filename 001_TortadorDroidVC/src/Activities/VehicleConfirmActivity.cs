@@ -79,10 +79,10 @@ namespace Tortador.DroidVC.Activities
                            // reachability check covers a network that cannot reach the server.
                            if (NetworkCheck.isConnected())
                             {
-                                var nt = new NetworkCheck();
-                                var isRechable = await nt.isReacheable();
+                                var networkCheck = new NetworkCheck();
+                                var isReachable = await networkCheck.isReacheable();
 
-                                if (!isRechable)
+                                if (!isReachable)
                                 {
                                     RunOnUiThread(() =>
                                     {
@@ -97,9 +97,9 @@ namespace Tortador.DroidVC.Activities
                                     UserDialogs.Instance.ShowLoading("Please wait...");
                                 });
 
-                                var nwModel = new WebApiHelper();
+                                var api = new WebApiHelper();
                                 // Sent as GET with no body; update=1 is passed with the fleet id.
-                                var pendingData = await nwModel.Post($"api/vc/pending?vehicle={vehicle.VcFleetId}&update=1", null, WebApiHelper.HttpMethod.Get);
+                                var pendingData = await api.Post($"api/vc/pending?vehicle={vehicle.VcFleetId}&update=1", null, WebApiHelper.HttpMethod.Get);
 
                                 RunOnUiThread(() =>
                                 {
@@ -108,9 +108,9 @@ namespace Tortador.DroidVC.Activities
 
                                 if (pendingData.isOK)
                                 {
-                                    var menuData = new Intent(this, typeof(PendingActivity));
-                                    menuData.PutExtra("pending", pendingData.Content);
-                                    this.StartActivity(menuData);
+                                    var pendingIntent = new Intent(this, typeof(PendingActivity));
+                                    pendingIntent.PutExtra("pending", pendingData.Content);
+                                    this.StartActivity(pendingIntent);
                                     Finish();
 
                                 }

@@ -14,7 +14,7 @@ namespace Tortador.DroidVC.CameraHelper
         /// </summary>
         public static async Task<string> TakePhoto(this Activity activity, CustomCameraManager manager)
         {
-            var set = LocalData.GetUserData();
+            var user = LocalData.GetUserData();
             string message;
             try
             {
@@ -22,11 +22,11 @@ namespace Tortador.DroidVC.CameraHelper
                 {
                     Orientation = SurfaceOrientation.Auto,
                     UseFrontCamera = false,
-                    CompressionQuality = set.UserSettings.CameraQuality,
+                    CompressionQuality = user.UserSettings.CameraQuality,
                     ShootButtonResource = Resource.Drawable.camera_take_photo,
                     LayoutMode = LayoutMode.NoBlank,
-                    ReqWidth = set.UserSettings.CameraWidth,
-                    ReqHeight = set.UserSettings.CameraHeight
+                    ReqWidth = user.UserSettings.CameraWidth,
+                    ReqHeight = user.UserSettings.CameraHeight
                 }, null);
                 return result.FilePath;
             }
