@@ -1,5 +1,5 @@
 // Stand-in of the GifImageView Java library's bound classes (com/felipecsl/gifimageview/library),
-// compiled into the 002_JavaInterop assembly; not the real binding. It keeps the GIF bytes and
+// compiled into the JavaInterop assembly; not the real binding. It keeps the GIF bytes and
 // shows the first frame.
 using Android.Content;
 using Android.Widget;
